@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LanveDor
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ListItemView : StackLayout
+    {
+        public ListItemView()
+        {
+            InitializeComponent();
+        }
+    }
+}

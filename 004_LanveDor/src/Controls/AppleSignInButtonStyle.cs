@@ -1,0 +1,9 @@
+namespace LanveDor.Controls
+{
+    public enum AppleSignInButtonStyle
+    {
+        Black,
+        White,
+        WhiteOutline
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LanveDor
+{
+    public partial class ReasonListCell : ViewCell
+    {
+        public ReasonListCell()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace LanveDor.Views
+{
+    public partial class CacheContentPage : ContentPage
+    {
+        public CacheContentPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using LanveDor.Common;
+using System;
+
+namespace LanveDor
+{
+    public class PreserveAttribute : Attribute
+    {
+    }
+}

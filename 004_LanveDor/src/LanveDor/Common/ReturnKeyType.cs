@@ -1,0 +1,9 @@
+namespace LanveDor.Common
+{
+    public enum ReturnKeyType
+    {
+        Default,
+        Next,
+        Done
+    }
+}

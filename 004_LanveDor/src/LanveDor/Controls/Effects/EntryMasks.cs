@@ -1,0 +1,9 @@
+using LanveDor.Controls.Effects;
+
+namespace LanveDor
+{
+    public static class EntryMasks
+    {
+        public static PhoneMaskEffect PHONE => new PhoneMaskEffect();
+    }
+}

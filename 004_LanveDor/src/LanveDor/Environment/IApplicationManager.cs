@@ -1,0 +1,9 @@
+namespace LanveDor.Environment
+{
+    public interface IApplicationManager
+    {
+        void MoveToBack();
+
+        bool IsAnimationEnabled { get; }
+    }
+}

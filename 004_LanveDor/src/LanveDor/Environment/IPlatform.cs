@@ -1,0 +1,8 @@
+namespace LanveDor.Environment
+{
+    public interface IPlatform
+    {
+        bool IsSimulator { get; }
+        bool IsAnimationsEnabled { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace LanveDor.Environment
+{
+    public interface IShareTask
+    {
+        Task ShareText(string title, string text);
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanveDor.Events
+{
+    public enum KeyboardEventState
+    {
+        DidShow,
+        DidHide
+    }
+}

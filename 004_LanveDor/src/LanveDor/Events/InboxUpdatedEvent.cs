@@ -1,0 +1,8 @@
+using Prism.Events;
+
+namespace LanveDor.Events
+{
+    public class InboxUpdatedEvent : PubSubEvent<object>
+    {
+    }
+}

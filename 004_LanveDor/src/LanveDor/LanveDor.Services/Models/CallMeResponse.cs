@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Models
+{
+	public class CallMeResponse
+	{
+		public double Estimate { get; set; }
+	}
+}

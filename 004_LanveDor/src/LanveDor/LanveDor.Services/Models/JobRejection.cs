@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Models
+{
+	public class JobRejection
+	{
+		public string Reason { get; set; }
+	}
+}

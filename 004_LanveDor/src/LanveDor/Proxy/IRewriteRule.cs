@@ -1,0 +1,9 @@
+using System.Net.Http;
+
+namespace LanveDor.Proxy
+{
+    public interface IRewriteRule
+    {
+        HttpResponseMessage Apply(HttpResponseMessage responseMessage);
+    }
+}

@@ -1,0 +1,9 @@
+using Plugin.Connectivity;
+
+namespace LanveDor.Services
+{
+    public interface IConnectivityService
+    {
+        bool IsConnected();
+    }
+}

@@ -1,0 +1,9 @@
+using LanveDor.Services.Models;
+namespace LanveDor.Services
+{
+    public interface ICrashLogService
+    {
+        void SetUserInfo(string userId);
+        void ClearUserInfo();
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanveDor.Services
+{
+    public interface ICryptographyService
+    {
+        string HashString(string value);
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace LanveDor.Views
+{
+    public partial class ResetPasswordPage : ContentPage
+    {
+        public ResetPasswordPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

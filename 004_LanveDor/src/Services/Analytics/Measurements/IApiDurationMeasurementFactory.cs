@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Analytics.Measurements
+{
+    public interface IApiDurationMeasurementFactory
+    {
+        IApiDurationMeasurement Create();
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+namespace LanveDor.Services.ErrorHandling
+{
+    public interface IErrorHandlingService
+    {
+        void RaiseException(Exception ex);
+    }
+}

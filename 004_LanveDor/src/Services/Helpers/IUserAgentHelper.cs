@@ -1,0 +1,8 @@
+namespace LanveDor.Services.Helpers
+{
+    public interface IUserAgentHelper
+    {
+
+        string GetUserAgent();
+    }
+}

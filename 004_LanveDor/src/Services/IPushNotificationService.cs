@@ -1,0 +1,9 @@
+namespace LanveDor.Services
+{
+    public interface IPushNotificationService
+    {
+        void RegisterForNotifications();
+        void DeregisterFromNotifications();
+        bool IsNamedUserNull();
+    }
+}

@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace LanveDor.Services
+{
+    public interface ISingleSignOnService
+    {
+        string CreateSingleSignOnUrl(string originalUrl);
+    }
+}

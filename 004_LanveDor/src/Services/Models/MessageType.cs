@@ -1,0 +1,8 @@
+namespace LanveDor.Services.Models
+{
+    public enum MessageType
+    {
+        ElnoNix,
+        Unknown
+    }
+}

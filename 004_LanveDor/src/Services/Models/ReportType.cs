@@ -1,0 +1,9 @@
+namespace LanveDor.Services.Models
+{
+    public enum ReportType
+    {
+        Unknown = 0,
+        Late = 1,
+        NoShow = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Providers
+{
+    public class SchedulingUrlProvider : IBaseUrlProvider
+    {
+        public string BaseUrl => $"https://schedulingapi.example";
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using Xamarin.Essentials;
+
+namespace LanveDor.Services.Providers
+{
+    public class ServerInfoProvider : IServerInfoProvider
+    {
+        readonly object lockObject = new object();
+
+        TimeSpan serverOffset;
+
+        public DateTime UtcServerTime
+        {
+            get
+            {
+                return DateTime.UtcNow.Add(serverOffset);
+            }
+        }
+
+        public void UpdateServerOffset(DateTimeOffset? serverTimeOffset)
+        {
+            lock (lockObject)
+            {
+                if (!serverTimeOffset.HasValue) return;
+
+                // if there is a server offset, use that as the time adjustment instead
+                serverOffset = DateTime.UtcNow - serverTimeOffset.Value.UtcDateTime;
+            }
+        }
+    }
+}

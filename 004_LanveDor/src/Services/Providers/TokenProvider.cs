@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Providers
+{
+    public interface ITokenProvider
+    {
+        string Token { get; set; }
+    }
+}

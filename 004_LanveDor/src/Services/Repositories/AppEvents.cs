@@ -1,0 +1,4 @@
+namespace LanveDor.Services.Repositories
+{
+    
+}

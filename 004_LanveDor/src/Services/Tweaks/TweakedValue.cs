@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Tweaks
+{
+    public interface ITweakValue<T>
+    {
+        T Get();
+    }
+}

@@ -1,0 +1,11 @@
+namespace LanveDor.Shortcuts
+{
+    public enum ShortcutKey
+    {
+        PayStubs,
+        Notification,
+        Settings,
+        MyAvailability,
+        Contact
+    }
+}

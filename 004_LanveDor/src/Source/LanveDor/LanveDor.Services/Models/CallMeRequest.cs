@@ -1,0 +1,7 @@
+namespace LanveDor.Services.Models
+{
+	public class CallMeRequest
+	{
+		public string PhoneNumber { get; set; }
+	}
+}

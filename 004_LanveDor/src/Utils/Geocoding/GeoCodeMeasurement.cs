@@ -1,0 +1,8 @@
+namespace LanveDor.Utils.Geocoding
+{
+    public enum GeoCodeMeasurement
+    {
+        Miles,
+        Kilometers
+    }
+}

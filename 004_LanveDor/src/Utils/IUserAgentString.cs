@@ -1,0 +1,7 @@
+namespace SolviTro
+{
+    public interface IUserAgentString
+    {
+        string GetUserAgentString();
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanveDor.ViewModels
+{
+    public interface IBackButtonAware 
+    {
+        bool HandleBackButton();
+    }
+}

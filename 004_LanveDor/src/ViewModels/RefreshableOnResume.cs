@@ -1,0 +1,7 @@
+namespace LanveDor.ViewModels
+{
+  public interface IRefreshableOnResume
+  {
+    void RefreshOnResume();
+  }
+}

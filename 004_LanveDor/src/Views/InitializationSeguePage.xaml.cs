@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace LanveDor
+{
+    public partial class InitializationSeguePage : ContentPage
+    {
+        public InitializationSeguePage()
+        {
+            InitializeComponent();
+
+            NavigationPage.SetHasNavigationBar(this, false);
+        }
+    }
+}
