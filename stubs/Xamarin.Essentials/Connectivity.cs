@@ -1,0 +1,17 @@
+// Stand-in for Xamarin.Essentials.Connectivity: this phone is always online.
+namespace Xamarin.Essentials
+{
+    public enum NetworkAccess
+    {
+        Unknown = 0,
+        None = 1,
+        Local = 2,
+        ConstrainedInternet = 3,
+        Internet = 4
+    }
+
+    public static class Connectivity
+    {
+        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+    }
+}
