@@ -181,7 +181,7 @@ namespace ElnoNix {
 			try {
 				global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [4];
 				__args [0] = new JniArgumentValue (priority);
-				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) throwable).Handle);
 				__args [2] = new JniArgumentValue (native_message);
 				__args [3] = new JniArgumentValue (native_args);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);

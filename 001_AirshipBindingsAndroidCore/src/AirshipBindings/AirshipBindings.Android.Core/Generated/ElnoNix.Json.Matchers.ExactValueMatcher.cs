@@ -6,7 +6,7 @@ using Java.Interop;
 namespace ElnoNix.Json.Matchers {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.elnonix.json.matchers']/class[@name='ExactValueMatcher']"
 	[global::Android.Runtime.RegisterAttribute ("com/elnonix/json/matchers/ExactValueMatcher", DoNotGenerateAcw=true)]
-	public class ExactValueMatcher : global::ElnoNix.Json.Matchers.ValueMatcher {
+	public class ExactValueMatcher : global::ElnoNix.Json.ValueMatcher {
 		[Register ("EQUALS_VALUE_KEY")]
 		public const string EqualsValueKey = (string) "equals";
 

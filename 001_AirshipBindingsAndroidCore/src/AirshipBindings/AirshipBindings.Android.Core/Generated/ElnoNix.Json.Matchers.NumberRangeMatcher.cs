@@ -6,7 +6,7 @@ using Java.Interop;
 namespace ElnoNix.Json.Matchers {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.elnonix.json.matchers']/class[@name='NumberRangeMatcher']"
 	[global::Android.Runtime.RegisterAttribute ("com/elnonix/json/matchers/NumberRangeMatcher", DoNotGenerateAcw=true)]
-	public class NumberRangeMatcher : global::ElnoNix.Json.Matchers.ValueMatcher {
+	public class NumberRangeMatcher : global::ElnoNix.Json.ValueMatcher {
 		[Register ("MAX_VALUE_KEY")]
 		public const string MaxValueKey = (string) "at_most";
 

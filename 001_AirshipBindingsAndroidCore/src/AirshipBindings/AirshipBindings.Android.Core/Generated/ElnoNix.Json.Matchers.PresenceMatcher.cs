@@ -6,7 +6,7 @@ using Java.Interop;
 namespace ElnoNix.Json.Matchers {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.elnonix.json.matchers']/class[@name='PresenceMatcher']"
 	[global::Android.Runtime.RegisterAttribute ("com/elnonix/json/matchers/PresenceMatcher", DoNotGenerateAcw=true)]
-	public class PresenceMatcher : global::ElnoNix.Json.Matchers.ValueMatcher {
+	public class PresenceMatcher : global::ElnoNix.Json.ValueMatcher {
 		[Register ("IS_PRESENT_VALUE_KEY")]
 		public const string IsPresentValueKey = (string) "is_present";
 

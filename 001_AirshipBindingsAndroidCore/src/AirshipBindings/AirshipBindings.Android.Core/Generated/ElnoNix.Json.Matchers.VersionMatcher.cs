@@ -6,7 +6,7 @@ using Java.Interop;
 namespace ElnoNix.Json.Matchers {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.elnonix.json.matchers']/class[@name='VersionMatcher']"
 	[global::Android.Runtime.RegisterAttribute ("com/elnonix/json/matchers/VersionMatcher", DoNotGenerateAcw=true)]
-	public class VersionMatcher : global::ElnoNix.Json.Matchers.ValueMatcher {
+	public class VersionMatcher : global::ElnoNix.Json.ValueMatcher {
 		[Register ("ALTERNATE_VERSION_KEY")]
 		public const string AlternateVersionKey = (string) "version";
 

@@ -7,12 +7,6 @@ namespace Com.Elnonix.Javascript
     /// Interface for Javascript executor.
     /// </summary>
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.elnonix.javascript']/interface[@name='JavaScriptExecutor']"
-	[Register ("com/elnonix/javascript/JavaScriptExecutor", "", "Com.Elnonix.Javascript.IJavaScriptExecutorInvoker")]
-	public partial interface IJavaScriptExecutor : global::Java.Interop.IJavaPeerable {
-		/// <java-name>executeJavaScript</java-name>
-		[global::Android.Runtime.Register ("executeJavaScript", "(Ljava/lang/String;)V", "GetExecuteJavaScript_Ljava_lang_String_Handler:Com.Elnonix.Javascript.IJavaScriptExecutorInvoker, PelroFen.Android.Core")]
-		void ExecuteJavaScript (string javaScript);
-	}
 
 	[global::Android.Runtime.Register ("com/elnonix/javascript/JavaScriptExecutor", DoNotGenerateAcw=true)]
 	internal class IJavaScriptExecutorInvoker : global::Java.Lang.Object, global::Com.Elnonix.Javascript.IJavaScriptExecutor {
