@@ -32,7 +32,29 @@ namespace SolviTro
             cmp_groupsDataChanged,
             cmp_IABTCF_AddtlConsentAvail,
             cmp_profileManagementWarning,
-            cmp_SDKConsentValuesChanged
+            cmp_SDKConsentValuesChanged,
+            DataChangedForBanner,
+            DataChangedForPreferenceCenter,
+            DataChangedForvendorList,
+            UserProfileSwitched,
+            UserProfileCopied,
+            UserProfileDeleted,
+            UserProfileCreated
+        };
+
+        public enum ProfileManagementWarningEnum
+        {
+            SwitchProfile_LoadedAnonymousUser = 1,
+            SwitchProfile_LoadedKnownUser = 2,
+            SwitchProfile_MultiProfileConsentIsDisabled = 3,
+            SwitchProfile_MaxProfileLimitReached = 4,
+            DeleteProfile_Success_ActiveProfileDeletedNowAnonymous = 5,
+            DeleteProfile_Success_StoredProfileDeleted = 6,
+            DeleteProfile_NoProfileForIDFound = 7,
+            RenameProfile_Sucess = 8,
+            RenameProfile_NoAnonFound = 9,
+            RenameProfile_NewNameAlreadyExists = 10,
+            RenameProfile_NoProfileFoundAgainstRenameID = 11
         };
     }
 

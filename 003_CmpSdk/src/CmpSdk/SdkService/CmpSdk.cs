@@ -562,7 +562,7 @@ namespace SolviTro
                 bool hashValue = (bool)saveQueue[categoryId];
                 if (hashValue != consentValue)
                 {
-                    saveQueue.Remove(categoryId);
+                    saveQueue[categoryId] = consentValue;
                 }
             }
             else
@@ -597,7 +597,7 @@ namespace SolviTro
                 bool hashValue = (bool)saveQueueLegitimateInterest[categoryId];
                 if (hashValue != consentValue)
                 {
-                    saveQueueLegitimateInterest.Remove(categoryId);
+                    saveQueueLegitimateInterest[categoryId] = consentValue;
                 }
             }
             else

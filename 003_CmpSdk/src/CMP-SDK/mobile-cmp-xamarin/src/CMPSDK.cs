@@ -523,6 +523,7 @@ namespace SolviTro
                 if (!foundProfile)
                 {
                     OTSDK_logger("switchProfile -> creating profile for: " + toDSID);
+                    raiseUIEventWithName(SolviTroEvent.EventNamesEnum.UserProfileCreated);
                 }
 
 
