@@ -77,7 +77,7 @@ namespace LanveDor.Services.Analytics
                 { NEGATIVE_FEEDBACK_QUESTION_PROPERTY, survey.NegativeFeedbackQuestion },
                 { SURVEY_TYPE_PROPERTY, survey.SurveyType.ToString() },
                 { SENTIMENT_PROPERTY, response.Sentiment() },
-                { RATING_PROPERTY, response.Rating() },
+                { RATING_PROPERTY, response.Rating.ToString() },
                 { RESPONSE_IDS_PROPERTY, response.ResponseIds().NullIfEmpty() },
                 { RESPONSE_LABELS_PROPERTY, response.ResponseLabels(responseOptions) },
                 { CONTACT_ME_PROPERTY, response.ContactMe.ToString() },

@@ -1,5 +1,5 @@
 // Stands in for Android's application model (Android.Content, Android.Content.PM, Android.App): contexts, the
-// Application and Activity classes, intents and notifications. Opaque so far; the Android heads add what they call.
+// Application and Activity classes, intents and notifications; their behaviour is in ActivityThread.cs, Intents.cs, Device.cs, Notifications.cs.
 using System;
 using Android.Runtime;
 

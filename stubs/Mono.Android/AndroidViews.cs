@@ -1,5 +1,5 @@
 // Stands in for Android's UI classes (Android.Views, Android.Widget, Android.Webkit, Android.Graphics).
-// Opaque so far: the bindings only name them in signatures or derive from them.
+// The views keep what the renderers set on them; nothing is drawn (Widgets.cs).
 using System;
 using Android.Runtime;
 using Java.Interop;
@@ -8,12 +8,13 @@ namespace Android.Views { }
 
 namespace Android.Widget
 {
-    public partial class ImageView : Java.Lang.Object
+    public partial class ImageView : Android.Views.View
     {
+        public ImageView(Android.Content.Context context) : base(context) { }
         protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    public partial class TextView : Java.Lang.Object
+    public partial class TextView : Android.Views.View
     {
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }

@@ -42,6 +42,9 @@ namespace Java.Lang
         }
 
         protected virtual void Dispose(bool disposing) { handle = IntPtr.Zero; }
+
+        // A java.lang.String comes back as its text; any other object as its toString().
+        public static explicit operator string(Object value) => value?.ToString();
     }
 
     [Register("java/lang/Throwable", DoNotGenerateAcw = true)]

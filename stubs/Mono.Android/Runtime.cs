@@ -29,6 +29,12 @@ namespace Android.Runtime
         public bool Conditional;
     }
 
+    // Moves the resource ids of libraries into the app's Resource class; with no merged resources there is nothing to move.
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
+
     public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2, DoNotRegister = 0x10 }
 
     public interface IJavaObject : IDisposable

@@ -71,8 +71,10 @@ namespace Xamarin.Forms.Maps
         public PinType Type { get => (PinType)GetValue(TypeProperty); set => SetValue(TypeProperty, value); }
     }
 
-    public class Map : View
+    public class Map : View, System.IDisposable
     {
+        public void Dispose() { }
+
         public static readonly BindableProperty HasZoomEnabledProperty = BindableProperty.Create(nameof(HasZoomEnabled), typeof(bool), typeof(Map), true);
         public static readonly BindableProperty HasScrollEnabledProperty = BindableProperty.Create(nameof(HasScrollEnabled), typeof(bool), typeof(Map), true);
         public static readonly BindableProperty IsShowingUserProperty = BindableProperty.Create(nameof(IsShowingUser), typeof(bool), typeof(Map), false);

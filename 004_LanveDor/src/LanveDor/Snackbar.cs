@@ -519,7 +519,7 @@ namespace LanveDor
         {
             var testLabel = new Label
             {
-                Text = Environment.NewLine,
+                Text = System.Environment.NewLine,
                 FontSize = label.FontSize,
                 FontFamily = label.FontFamily
             };

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using LanveDor.Common;
 using LanveDor.Controls.Effects;
 using LanveDor.Extensions;
 using LanveDor.Services;
 using LanveDor.Services.Analytics;
-using LanveDor.Services.Enums;
 using LanveDor.Services.Models;
 using LanveDor.Services.Providers;
 using LanveDor.Services.Repositories;
@@ -416,7 +416,7 @@ namespace LanveDor.ViewModels
                     {
                         foreach (var surveyPostResponse in surveyPostResponses)
                         {
-                            if (surveyPostResponse.SurveyError == SurveyPostError.InvalidAttribute)
+                            if (surveyPostResponse.SurveyError == SurveyErrorType.ContactValue)
                             {
                                 if (PhoneSelected)
                                 {
@@ -447,7 +447,7 @@ namespace LanveDor.ViewModels
             }
             catch (Exception e)
             {
-                DisplaySnackBar (GetString ("SurveySomethingWentWrongMessage"));
+                DisplaySnackBar (GetString ("SurveySomethingWentWrongMessage"), "Ok");
                 Log.Error (e);
             }
         }

@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using LanveDor.ViewModels;
 using LanveDor.Utils;
 using LanveDor.Common;
-using LanveDor.Common.Constants;
 using LanveDor.Extensions;
 
 namespace LanveDor

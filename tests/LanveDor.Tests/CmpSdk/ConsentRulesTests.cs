@@ -26,9 +26,9 @@ namespace LanveDor.Tests.CmpSdk
         {
             root = Path.Combine(Path.GetTempPath(), "lanvedor-cmpsdk-" + Guid.NewGuid().ToString("N"));
             // the phone's data folder (preferences) and LocalApplicationData (the SDK's SOLVITRO_SDK folder)
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LANVEDOR_DATA_DIR")))
-                Environment.SetEnvironmentVariable("LANVEDOR_DATA_DIR", Path.Combine(root, "phone"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateDirectory(Path.Combine(root, "local")).FullName);
+            if (string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable("LANVEDOR_DATA_DIR")))
+                System.Environment.SetEnvironmentVariable("LANVEDOR_DATA_DIR", Path.Combine(root, "phone"));
+            System.Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateDirectory(Path.Combine(root, "local")).FullName);
 
             string served = Directory.CreateDirectory(Path.Combine(root, "served")).FullName;
             string servedUrl = new Uri(served).AbsoluteUri;

@@ -19,7 +19,6 @@ using LanveDor.Common;
 using System.Reactive.Linq;
 using System.ComponentModel;
 using LanveDor.ViewModels;
-using LanveDor.ViewModels.Internal;
 using System.Net.Http;
 using System.Threading.Tasks;
 using LanveDor.Controls.Effects;
@@ -858,7 +857,7 @@ namespace LanveDor
             if (Device.RuntimePlatform == Device.iOS)
             {
                 var calendarOption = GetString("iPhone", false);
-                DisplaySnackBar(string.Format(GetString("InterviewCalendarSuccessMessageFormat", false), calendarOption));
+                DisplaySnackBar(string.Format(GetString("InterviewCalendarSuccessMessageFormat", false), calendarOption), "Ok");
             }               
         }
 
@@ -1063,7 +1062,7 @@ namespace LanveDor
                         await ShowInterviewNotFoundAlert();
                         break;
                     case InterviewReportResult.BadRequest:
-                        DisplaySnackBar(GetString("ItIsNotYetTime"), "Ok", modalTitle: ModalTitle.InterviewOutsideCheckInWindow);
+                        DisplaySnackBar(GetString("ItIsNotYetTime"), "Ok", analyticsTitle: ModalTitle.InterviewOutsideCheckInWindow);
                         break;
                     case InterviewReportResult.Success:
                         await ModalService.DisplayInterviewCheckInSubmitted(GetString("ThanksForCheckingIn"));
@@ -1107,7 +1106,7 @@ namespace LanveDor
                     IsRunningLatePopupVisible = false;
                     IsBusy = true;
 
-                    var result = await schedulingRepository.RunningLate(interviewId, duration);
+                    var result = await schedulingRepository.RunningLate(interviewId, duration, false);
                     switch (result)
                     {
                         case InterviewReportResult.NotFound:
@@ -1118,10 +1117,10 @@ namespace LanveDor
                             }, true);
                             break;
                         case InterviewReportResult.BadRequest:
-                            DisplaySnackBar(GetString("ItIsNotYetTime"), "Ok", modalTitle: ModalTitle.InterviewOutsideCheckInWindow);
+                            DisplaySnackBar(GetString("ItIsNotYetTime"), "Ok", analyticsTitle: ModalTitle.InterviewOutsideCheckInWindow);
                             break;
                         case InterviewReportResult.Success:
-                            DisplaySnackBar(GetFormattedString("ThanksForLettingUsKnow", duration));
+                            DisplaySnackBar(GetFormattedString("ThanksForLettingUsKnow", duration), "Ok");
                             var userOaeId = Convert.ToString(UserProvider.CurrentUser.OaeUserId);
                             SegmentAnalytics.INTERVIEW_LATE_UPDATED(userOaeId, Convert.ToString(duration));
                             break;
@@ -1341,7 +1340,7 @@ namespace LanveDor
             IsUpdateMyNumberPopupVisible = false;
             IsPhoneActionBarVisible = true;
             InstructionText = string.Format(GetString("InstructionsTextPhone", false), NewCellPhoneNumber);
-            DisplaySnackBar(string.Format(GetString("PhoneNumberUpdateConfirmationMessage", false), NewCellPhoneNumber));
+            DisplaySnackBar(string.Format(GetString("PhoneNumberUpdateConfirmationMessage", false), NewCellPhoneNumber), "Ok");
             
             var userOaeId = Convert.ToString(UserProvider.CurrentUser.OaeUserId);
             SegmentAnalytics.PHONE_INTERVIEW_NUMBER_UPDATED(userOaeId, true);

@@ -1529,7 +1529,7 @@ namespace LanveDor
 
             try
             {
-                var response = await JobRepository.RejectOffer(JobId);
+                var response = await JobRepository.RejectOffer(JobId, null);
                 IsBusy = false;
 
                 if (response.Success)
@@ -2026,7 +2026,7 @@ namespace LanveDor
                 jobId = job.JobId,
                 jobTitle = job.JobTitle,
                 company = job.Company,
-                payRate = Math.Round(job.PayRate, 2),
+                payRate = (double)Math.Round(job.PayRate, 2),
                 employmentType = job.EmploymentType.GetDescription(),
                 distance = job.Distance,
                 postingAge = job.GetPostingAgeDays(ServerInfoProvider.UtcServerTime) ?? 0,
@@ -2049,7 +2049,7 @@ namespace LanveDor
             {
                 user_ID = user,
                 jobId = job.JobId,
-                payRate = Math.Round(job.PayRate, 2),
+                payRate = (double)Math.Round(job.PayRate, 2),
                 employmentType = job.EmploymentType.GetDescription(),
                 distance = job.Distance,
                 postingAge = job.GetPostingAgeDays(ServerInfoProvider.UtcServerTime < DateTimeExtensions.MIN_DATE ? DateTime.UtcNow : ServerInfoProvider.UtcServerTime) ?? 0,
@@ -2075,7 +2075,7 @@ namespace LanveDor
                 employmentType = job.EmploymentType.GetDescription(),
                 duration = job.JobDuration,
                 number = job.Number,
-                payRate = Math.Round(job.PayRate, 2),
+                payRate = (double)Math.Round(job.PayRate, 2),
                 distance = job.Distance,
                 city = job.Address?.City,
                 state = job.Address?.State,
@@ -2099,7 +2099,7 @@ namespace LanveDor
                 employmentType = job.EmploymentType.GetDescription(),
                 duration = job.JobDuration,
                 number = job.Number,
-                payRate = Math.Round(job.PayRate, 2),
+                payRate = (double)Math.Round(job.PayRate, 2),
                 distance = job.Distance,
                 city = job.Address?.City,
                 state = job.Address?.State,

@@ -65,7 +65,7 @@ namespace LanveDor
                             "ResourcesNotEligible",
                             brand.Name);
 
-                        DisplaySnackBar(message: message);
+                        DisplaySnackBar(message: message, acceptButtonKey: "Ok");
                     }
                     else
                     {

@@ -595,7 +595,7 @@ namespace LanveDor
                 return;
             }
             var notificationPermissionStatus = await Permissions.GetNotificationPermissionStatus();
-            IsAllowNotificationsMessageVisible = notificationPermissionStatus != PermissionStatus.Granted;
+            IsAllowNotificationsMessageVisible = notificationPermissionStatus != PermissionStatus.Allowed;
             if (IsAllowNotificationsMessageVisible)
             {
                 var isDeniedOrRestricted = notificationPermissionStatus == PermissionStatus.Denied;

@@ -12,7 +12,6 @@ namespace LanveDor.ViewModels
     using Prism.Navigation;
     using Services;
     using Services.Analytics;
-    using Services.Api.Responses;
     using Services.Providers;
     using Services.Repositories;
 

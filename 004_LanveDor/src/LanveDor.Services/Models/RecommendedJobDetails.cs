@@ -13,5 +13,19 @@ namespace LanveDor.Services.Models
         public bool Priority { get; set; }
         public string SisterBrandName { get; set; }
         public string DeepLink { get; set; }
+
+        // Whole days since the job was posted, as of the given (server) time.
+        public int? GetPostingAgeDays(DateTime utcNow)
+        {
+            if (DatePosted == default(DateTime)) return null;
+            return (int)(utcNow - DatePosted.ToUniversalTime()).TotalDays;
+        }
+
+        // Seconds the offer has been open, as of the given (server) time.
+        public int? GetOfferLengthSeconds(DateTime utcNow)
+        {
+            if (DatePosted == default(DateTime)) return null;
+            return (int)(utcNow - DatePosted.ToUniversalTime()).TotalSeconds;
+        }
     }
 }

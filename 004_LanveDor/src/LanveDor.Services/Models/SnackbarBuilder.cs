@@ -7,10 +7,11 @@ using LanveDor.Controls;
 using LanveDor.ViewModels;
 using Xamarin.Forms;
 using LanveDor.Services.Providers;
-using Environment = LanveDor.Common.Environment;
 
 namespace LanveDor.Services.Models
 {
+    using Environment = LanveDor.Common.Environment;
+
     public class SnackbarBuilder
     {
         public string Message { get; set; }

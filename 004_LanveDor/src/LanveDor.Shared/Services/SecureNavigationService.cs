@@ -15,6 +15,7 @@ using LanveDor.ViewModels;
 using System.Timers;
 using LanveDor.Common;
 using LanveDor.Services.Models;
+using LanveDor.Services.Providers;
 using Xamarin.Forms;
 using ApplicationProvider = Prism.Common.ApplicationProvider;
 

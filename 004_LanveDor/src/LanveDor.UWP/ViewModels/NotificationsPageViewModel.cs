@@ -14,7 +14,6 @@ using LanveDor.Services.Analytics;
 using LanveDor.Common;
 using Newtonsoft.Json;
 using LanveDor.Views;
-using LanveDor.Styles;
 using Rg.Plugins.Popup.Services;
 
 namespace LanveDor.ViewModels

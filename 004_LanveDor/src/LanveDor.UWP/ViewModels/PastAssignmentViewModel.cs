@@ -33,7 +33,7 @@ namespace LanveDor.ViewModels
         {
             var parameters = new NavigationParameters
             {
-                { "job", new JobCardViewModel(Job, showStartDateCountdown: true, showJobTimeRange: true) }
+                { "job", new JobCardViewModel(Job, past: true) }
             };
 
             TrackSegmentAnalytics(Job);

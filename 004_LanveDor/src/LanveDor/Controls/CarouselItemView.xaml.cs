@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using LanveDor.Common.Events;
 using LanveDor.Extensions;
 using LanveDor.Services;
 using Prism.Events;
@@ -88,7 +87,7 @@ namespace LanveDor
             carouselItemView.Title.WidthRequest = titleWidth;
             carouselItemView.Title.HeightRequest = titleHeight;
             carouselItemView.CardTypeIndicatorColor.BackgroundColor = interviewCard.IndicatorColor;
-            carouselItemView.PostedTime.Text = interviewCard.PostedTime?.Replace(Environment.NewLine, " ");
+            carouselItemView.PostedTime.Text = interviewCard.PostedTime?.Replace(System.Environment.NewLine, " ");
             AutomationProperties.SetName(carouselItemView.PostedTime, VisualDesign.IsiOS ? interviewCard.PostedTime : string.Empty);
             carouselItemView.DistanceFromHome.Text = interviewCard.DistanceFromHome;
             carouselItemView.Type.Text = interviewCard.TypeDescription;
@@ -134,7 +133,7 @@ namespace LanveDor
             carouselItemView.Title.HeightRequest = VisualDesign.IsiOS ? JOB_TITLE_HEIGHT_IOS : JOB_TITLE_HEIGHT_ANDROID;
             
             carouselItemView.CardTypeIndicatorColor.BackgroundColor = jobCard.IndicatorColor;
-            carouselItemView.PostedTime.Text = jobCard.PostedTime?.Replace(Environment.NewLine, " ");
+            carouselItemView.PostedTime.Text = jobCard.PostedTime?.Replace(System.Environment.NewLine, " ");
             AutomationProperties.SetName(carouselItemView.PostedTime, VisualDesign.IsiOS ? jobCard.AccessibilityPostedTime : string.Empty);
             carouselItemView.DistanceFromHome.Text = jobCard.DistanceFromHome;
             carouselItemView.Type.Text = jobCard.TypeDescription;

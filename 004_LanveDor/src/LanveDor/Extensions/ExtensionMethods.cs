@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using Xamarin.Forms;
 
 namespace LanveDor.Extensions
 {
@@ -342,7 +343,7 @@ namespace LanveDor.Extensions
             return dateTime.HasValue && dateTime.Value != DateTime.MinValue;
         }
 
-        public static string GetInterviewDate(DateTime date)
+        public static string GetInterviewDate(this DateTime date)
         {
             date = DateTimeExtensions.UpdateCurrentCulture(date);
             string dateText;

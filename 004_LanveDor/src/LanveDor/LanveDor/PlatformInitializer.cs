@@ -261,6 +261,7 @@ namespace LanveDor
             Container.Register<ILogoutService, LogoutService>(Reuse.Singleton);
             Container.Register<IMessageCenterRepository, MessageCenterRepository>(Reuse.Singleton);
             Container.Register<IModalService, ModalService>(Reuse.Singleton);
+            Container.Register<IOverlayNavigationService, OverlayNavigationService>(Reuse.Singleton);
             Container.Register<IPushNotificationService, PushNotificationService>(Reuse.Singleton);
             Container.Register<ISendEmailTask, SendEmailTask>(Reuse.Singleton);
             Container.Register<ISingleSignOnService, SingleSignOnService>(Reuse.Singleton);
@@ -307,9 +308,9 @@ namespace LanveDor
             ContainerRegistry.RegisterForNavigation<ResourcesDetailsPage>();
             ContainerRegistry.RegisterForNavigation<CallOffDisclaimerPage>();
             ContainerRegistry.RegisterForNavigation<CallOffReasonListPage>();
-            ContainerRegistry.RegisterForNavigation<ReferralsPage>();
+            ContainerRegistry.RegisterForNavigation<ReferralsPage, ViewModels.ReferralsPageViewModel>();
             ContainerRegistry.RegisterForNavigation<ReferralsTermsPage>();
-            ContainerRegistry.RegisterForNavigation<ReferralsOffersPage>();
+            ContainerRegistry.RegisterForNavigation<ReferralsOffersPage, ViewModels.ReferralsOffersPageViewModel>();
             ContainerRegistry.RegisterForNavigation<EnvironmentSelectorPage>();
             ContainerRegistry.RegisterForNavigation<DeepLinkBuilderPage>();
             ContainerRegistry.RegisterForNavigation<CacheBrowserPage>();
@@ -318,7 +319,7 @@ namespace LanveDor
             ContainerRegistry.RegisterForNavigation<InterviewCancellationDisclaimerPage>();
             ContainerRegistry.RegisterForNavigation<AccessibilityStatementPage>();
             ContainerRegistry.RegisterForNavigation<AccessibilityStatementLoginPage>();
-            ContainerRegistry.RegisterForNavigation<LateComingPage>();
+            ContainerRegistry.RegisterForNavigation<LateComingPage, ViewModels.LateComingPageViewModel>();
             ContainerRegistry.RegisterForNavigation<InterviewLateComingPage>();
             ContainerRegistry.RegisterForNavigation<ElectronicCommunicationPage>();
             ContainerRegistry.RegisterForNavigation<ResetPasswordPage>();

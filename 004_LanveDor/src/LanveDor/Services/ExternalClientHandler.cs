@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using LanveDor.Proxy;
-using LanveDor.Services.Exceptions;
 using LanveDor.Services.Helpers;
 using LanveDor.Services.Providers;
 

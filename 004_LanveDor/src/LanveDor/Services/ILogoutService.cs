@@ -9,7 +9,6 @@ using LanveDor.Services.Providers;
 using Prism.AppModel;
 using Prism.Logging;
 using Prism.Navigation;
-using SkiaSharp;
 
 namespace LanveDor.Services
 {

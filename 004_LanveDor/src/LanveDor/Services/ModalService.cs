@@ -13,6 +13,7 @@ using LanveDor.ViewModels;
 using Prism.Common;
 using Prism.Ioc;
 using LanveDor.ViewModels.Modals;
+using TestTools = LanveDor.Common.TestTools;
 using LanveDor.Services.Providers;
 
 namespace LanveDor.Services

@@ -20,6 +20,14 @@ namespace LanveDor
     public partial class LateComingPage : BasePage, INavigationAware
     {
         IEventAggregator eventAggregator;
+
+        // Views built in code by InitializeComponent (0026279_forms part)
+        CheckBox checkBox;
+        AbsoluteLayout parentLayout, topBar;
+        CustomEntry phoneEntry;
+        ListView reasonsList;
+        StateButton updateMyNumberButton;
+        ActionBarPopup updateMyNumberPopup;
         
         public LateComingPage()
         {
@@ -48,7 +56,7 @@ namespace LanveDor
         {
             if (VisualDesign.IsiOS && updateMyNumberPopup.IsVisible)
             {
-                if (args.State is KeyboardEventState.WillShow)
+                if (args.State is KeyboardEventState.DidShow)
                 {
                     updateMyNumberPopup.SafeTranslateTo(0, -args.Height, 350);
                     var position = phoneEntry.Text.Length;

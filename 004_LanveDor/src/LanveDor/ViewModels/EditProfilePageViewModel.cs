@@ -261,7 +261,7 @@ namespace LanveDor.ViewModels
 
         private async void SaveClick()
         {
-            Log.Trace();
+            Log.Trace(this);
             try
             {
                 if (CanSave())

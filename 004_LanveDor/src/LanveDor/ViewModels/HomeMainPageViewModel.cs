@@ -5,13 +5,11 @@ using LanveDor.Events;
 using LanveDor.Extensions;
 using LanveDor.Services;
 using LanveDor.Services.Analytics;
-using LanveDor.Services.Messages;
 using LanveDor.Services.Models;
 using LanveDor.Services.Providers;
 using Plugin.Settings.Abstractions;
 using Prism.Navigation;
 using Xamarin.Forms;
-using LanveDor.Controls.FloatingButton;
 using IPageDialogService = Prism.Services.IPageDialogService;
 using LanveDor.Services.Repositories;
 

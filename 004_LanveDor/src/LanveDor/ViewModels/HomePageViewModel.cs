@@ -9,7 +9,6 @@ using LanveDor.Services.Models.Enums;
 using LanveDor.Services.Providers;
 using LanveDor.Services.Repositories;
 using LanveDor.ViewModels;
-using LanveDor.ViewModels.Providers;
 using SolviTro;
 using Newtonsoft.Json;
 using Prism.Commands;
@@ -427,7 +426,7 @@ namespace LanveDor
                 parameters.TryGetValue<string>("JobFailedToLoad", out var failedtoload);
                 if (failedtoload.IsNotEmpty())
                 {
-                    OnApiError();
+                    OnApiError(null);
                 }
 
                 HomePosition = UserProvider.CurrentUser.HomeAddress.Position;
@@ -793,7 +792,6 @@ namespace LanveDor
                 (UserProvider.CurrentUser.IsFlaggedForSASCall ? "InterviewSnackbarFlaggedForSAS" : "InterviewSnackbar", "Schedule")
                 : (UserProvider.CurrentUser.IsFlaggedForSASCall ? "InterviewSnackbarNoSelfSchedulingFlaggedForSAS" : "InterviewSnackbarNoSelfScheduling", "Call");
             DisplaySnackBar(GetString(textId), buttonTextId, InterviewSnackbarAction,
-                persistWhileBackgrounded: true,
                 analyticsTitle: ModalTitle.ScheduleInterview);
         }
         public bool NeedToDisplayHandBookSnackbar()
@@ -833,8 +831,7 @@ namespace LanveDor
                     DisplaySnackBar(GetString("FinishOnboarding"),
                                     "GoToWeb",
                                     webActionBlock,
-                                    persistWhileBackgrounded: false,
-                                    analyticsId: 8);
+                                    priority: 8);
                     needsOnboarding = true;
                 }
             }
@@ -869,7 +866,7 @@ namespace LanveDor
                                     DisplaySnackBar(assignment.SurveyQuestion,
                                                     "Reply",
                                                     ReplyAction,
-                                                    analyticsId: 5);
+                                                    priority: 5);
                                 }
                             }
                         }
@@ -1029,7 +1026,7 @@ namespace LanveDor
 
                 if (!ConnectivityService.IsConnected())
                 {
-                    DisplaySnackBar(GetString("ApiErrorMessageOthers"), "Ok", analyticsId: 3);
+                    DisplaySnackBar(GetString("ApiErrorMessageOthers"), "Ok", priority: 3);
                     return;
                 }
 
@@ -1106,7 +1103,7 @@ namespace LanveDor
             if (assignment == null)
             {
                 IsBusy = false;
-                DisplaySnackBar(GetString("ApiErrorMessageOthers"), "Ok", analyticsId: 3);
+                DisplaySnackBar(GetString("ApiErrorMessageOthers"), "Ok", priority: 3);
                 return;
             }
 
@@ -1337,7 +1334,7 @@ namespace LanveDor
 
         private void DisplayReviewToast()
         {
-            DisplaySnackBar(GetFormattedString("EnjoyingPromptMessageFormat", Brand.Name), "Yes", OnPositiveToastReviewResponse, "NotReally", OnNegativeToastReviewResponse, persistWhileBackgrounded: true, analyticsTitle: ModalTitle.EnjoyingTheApp, analyticsId: 6);
+            DisplaySnackBar(GetFormattedString("EnjoyingPromptMessageFormat", Brand.Name), "Yes", OnPositiveToastReviewResponse, "NotReally", OnNegativeToastReviewResponse, analyticsTitle: ModalTitle.EnjoyingTheApp, priority: 6);
         }
 
         private async Task OnPositiveToastReviewResponse()
@@ -1463,7 +1460,7 @@ namespace LanveDor
             {
                 Id = i.Id,
                 Address = i.InterviewAddress,
-                Title = $"{App.CurrentApp.Brand.Name} {(i.InterviewMethod == InterviewMethod.Location ? GetString("Interview") : GetString("PhoneInterview"))}",
+                Title = $"{App.CurrentApp.Brand.Name} {(i.InterviewMethod == InterviewMethod.InPerson ? GetString("Interview") : GetString("PhoneInterview"))}",
                 Icon = icon.GetUnfocusedIcon(),
                 JobTitle = i.Title,
                 InterviewId = i.Id,
@@ -1583,7 +1580,7 @@ namespace LanveDor
                         SegmentAnalytics.TrackSatisfactionSurveyToastAlert(OaeUserId, assignment.SurveyQuestion, assignment.SurveyId);
                         Task ReplyAction() => OnReplySurveyTapped(assignment.SurveyId);
 
-                        DisplaySnackBar(assignment.SurveyQuestion, "Reply", ReplyAction, analyticsId: 5);
+                        DisplaySnackBar(assignment.SurveyQuestion, "Reply", ReplyAction, priority: 5);
                     }
                 }
             }

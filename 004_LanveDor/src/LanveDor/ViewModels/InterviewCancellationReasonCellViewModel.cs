@@ -1,7 +1,6 @@
 #nullable enable
 using System.Globalization;
 using System.Runtime.CompilerServices;
-using LanveDor.Models.Controls;
 using LanveDor.Services.Models;
 using Xamarin.Essentials;
 

@@ -59,7 +59,7 @@ namespace LanveDor.ViewModels
             {
                 if (string.IsNullOrWhiteSpace(Email))
                 {
-                    DisplaySnackBar(ResourceHelper.GetString("EmailMustBeFilled"));
+                    DisplaySnackBar(ResourceHelper.GetString("EmailMustBeFilled"), "Ok");
                 }
                 else
                 {

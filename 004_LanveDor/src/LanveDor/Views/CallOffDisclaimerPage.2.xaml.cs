@@ -1,5 +1,4 @@
 using System;
-using LanveDor.AppCenter;
 using LanveDor.Common;
 using LanveDor.Controls.Effects;
 using LanveDor.ViewModels;
@@ -14,6 +13,12 @@ namespace LanveDor
 {
     public partial class CallOffDisclaimerPage : BasePage, INavigationAware, INavigatedAware
     {
+        // Views built in code by InitializeComponent
+        CheckBox checkBox;
+        CustomEntry phoneEntry;
+        StateButton updateMyNumberButton;
+        ActionBarPopup updateMyNumberPopup;
+
         void InitializeComponent()
         {
             var resources = new ResourceDictionary();

@@ -1,5 +1,6 @@
 namespace LanveDor {
     using Xamarin.Forms;
+    using LanveDor.Extensions;
     
     
     public partial class InterviewCancellationReasonPage : global::LanveDor.Views.BasePage {

@@ -1,6 +1,4 @@
-using LanveDor.Helpers;
 using LanveDor.ViewModels;
-using LanveDor.Resources.i18n;
 using Lottie.Forms;
 using Prism.Commands;
 using Prism.Mvvm;
@@ -20,6 +18,15 @@ namespace LanveDor.Views
            BindableProperty.Create(nameof(PresentingTitle), typeof(string), typeof(PinEntryPage));
         public static readonly BindableProperty PresentingTextProperty =
            BindableProperty.Create(nameof(PresentingText), typeof(string), typeof(PinEntryPage));
+
+        // Views built in code by InitializeComponent
+        StateButton backButton;
+        StackLayout confirmationLayout, entryLayout, initialComponents, initialLayout;
+        BoxView initialShieldPlaceholder, shieldPlaceholder, shieldPlaceholderBig;
+        Grid keyboard;
+        AbsoluteLayout parentLayout;
+        Label presentingText, presentingTitle, transitionText, transitionTitle;
+        AnimationView shieldAnimation;
 
     }
 }

@@ -54,9 +54,9 @@ namespace LanveDor.Views
             // Navigation bar is hidden, back button is "ghosted" instead.
             NavigationPage.SetHasNavigationBar(this, false);
 
-            SetBinding(ScreenStateProperty, nameof(ScreenState));
-            SetBinding(PresentingTitleProperty, nameof(PresentingTitle));
-            SetBinding(PresentingTextProperty, nameof(PresentingText));
+            this.SetBinding(ScreenStateProperty, nameof(ScreenState));
+            this.SetBinding(PresentingTitleProperty, nameof(PresentingTitle));
+            this.SetBinding(PresentingTextProperty, nameof(PresentingText));
 
             shieldPlaceholder.SizeChanged += PlaceholderSizeChanged;
             shieldPlaceholderBig.SizeChanged += PlaceholderSizeChanged;

@@ -93,7 +93,7 @@ namespace LanveDor.Services.Fake
 
             var request = new HttpRequestMessage();
             var response = new HttpResponseMessage(System.Net.HttpStatusCode.NotFound);
-            throw await ApiException.Create(request, HttpMethod.Post, response);
+            throw await ApiException.Create(request, HttpMethod.Post, response, new RefitSettings());
         }
 
         public Task<InterviewsResponse> GetInterviews(string OAEId, string brandId)

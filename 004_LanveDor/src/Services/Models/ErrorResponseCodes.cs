@@ -10,6 +10,10 @@ namespace LanveDor.Services.Models
         BrandMismatch = 6,
         AccountMerged = 7,
         AssignmentInactive = 8,
-        ForceLogout = 99
+        ForceLogout = 99,
+        InvalidToken,
+        TokenExpired,
+        JobApplyInactive,
+        RegistrationNotPending
     }
 }

@@ -36,6 +36,8 @@ namespace LanveDor.Services.Models
 
         [EnumMember(Value = "Yes")] Yes,
         [EnumMember(Value = "No")] No,
+        [EnumMember(Value = "Yes")] ThumbsUp,
+        [EnumMember(Value = "No")] ThumbsDown,
 	}
 	
 	[JsonConverter(typeof(StringEnumConverter))]

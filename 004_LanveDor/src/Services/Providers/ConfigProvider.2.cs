@@ -1,7 +1,6 @@
 using System;
 using System.Reactive.Linq;
 using LanveDor.Extensions;
-using LanveDor.Services.Apis;
 using LanveDor.Services.Models;
 using LanveDor.Services.Repositories;
 using LanveDor.Utils;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reactive.Linq;
 using Akavache;
 using LanveDor.Extensions;
-using LanveDor.Services.Apis;
 using LanveDor.Services.Models;
 using Microsoft.AppCenter.Crashes;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Reactive.Linq;
 using Akavache;
-using LanveDor.Services.Apis;
 using LanveDor.Services.Models;
 using LanveDor.Utils;
 

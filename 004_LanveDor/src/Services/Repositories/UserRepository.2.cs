@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reactive.Linq;
 using LanveDor.Extensions;
-using LanveDor.Services.Apis;
 using LanveDor.Services.Models;
 using Microsoft.AppCenter.Crashes;
 using Plugin.DeviceInfo;

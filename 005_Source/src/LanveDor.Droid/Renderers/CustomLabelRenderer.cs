@@ -10,6 +10,7 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using Java.Util;
+using LanveDor;
 using LanveDor.Common;
 using LanveDor.Droid.Renderers;
 using LanveDor.Extensions;

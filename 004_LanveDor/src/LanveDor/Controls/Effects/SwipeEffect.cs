@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using LanveDor.Extensions;
-using LanveDor.Services.Diagnostics;
 
 using Xamarin.Forms;
 

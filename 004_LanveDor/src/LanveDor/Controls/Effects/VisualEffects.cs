@@ -1,6 +1,5 @@
 using LanveDor.Extensions;
 using LanveDor.Controls.Effects;
-using LanveDor.Services.Diagnostics;
 
 using Xamarin.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using LanveDor.Common;
 using LanveDor.Controls.Effects;
-using LanveDor.Models.Api.Me;
 using LanveDor.Services.Analytics;
 using LanveDor.Services.Providers;
 using LanveDor.ViewModels;

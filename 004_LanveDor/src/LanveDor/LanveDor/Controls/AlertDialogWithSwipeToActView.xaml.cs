@@ -1,7 +1,6 @@
 using System;
 using LanveDor.Common;
 using LanveDor.Services.Analytics;
-using LanveDor.Services.Interfaces;
 using LanveDor.Services.Providers;
 using Prism.Commands;
 using Prism.Common;

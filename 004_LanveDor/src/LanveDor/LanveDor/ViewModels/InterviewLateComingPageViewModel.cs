@@ -1,11 +1,10 @@
 using LanveDor.Common;
-using LanveDor.Helpers;
 using LanveDor.Services;
 using LanveDor.Services.Analytics;
 using LanveDor.Services.Providers;
 using LanveDor.Services.Repositories;
 using LanveDor.ViewModels;
-using JetBrains.Annotations;
+using System.Diagnostics.CodeAnalysis;
 using Prism.Navigation;
 using System;
 using System.Collections.Generic;
@@ -132,14 +131,14 @@ namespace LanveDor
 				if (selectedTime < 16)
 				{
 					IsBusy = true;
-					var result = await this.schedulingRepository.RunningLate(this.interviewId, selectedTime);
+					var result = await this.schedulingRepository.RunningLate(this.interviewId, selectedTime, false);
 					switch (result)
 					{
 						case InterviewReportResult.NotFound:
 							await this.ShowInterviewNotFoundAlert();
 							break;
 						case InterviewReportResult.BadRequest:
-							this.DisplaySnackBar(this.GetString("ItIsNotYetTime"), modalTitle: ModalTitle.InterviewOutsideCheckInWindow, modalLocation: 99);
+							this.DisplaySnackBar(this.GetString("ItIsNotYetTime"), "Ok", analyticsTitle: ModalTitle.InterviewOutsideCheckInWindow, priority: 99);
 							break;
 						case InterviewReportResult.Success:
 							var userId = Convert.ToString(this.UserProvider.CurrentUser.OaeUserId);
@@ -182,14 +181,14 @@ namespace LanveDor
 			try
 			{
 				IsBusy = true;
-				var result = await this.schedulingRepository.NotComing(this.interviewId);
+				var result = await this.schedulingRepository.NotComing(this.interviewId, false);
 				switch (result)
 				{
 					case InterviewReportResult.NotFound:
 						await this.ShowInterviewNotFoundAlert();
 						break;
 					case InterviewReportResult.BadRequest:
-						this.DisplaySnackBar(this.GetString("ApiErrorMessageOthers"));
+						this.DisplaySnackBar(this.GetString("ApiErrorMessageOthers"), "Ok");
 						break;
 					default:
 						await this.UserProvider.Refresh();

@@ -45,7 +45,7 @@ namespace LanveDor
         public JobCardViewModel(Job job, CardType type, int index, int count, bool useLineBreaks = true)
 		{
 
-			this.sentenceSeparator = useLineBreaks ? Environment.NewLine : " ";  // See https://stackoverflow.com/questions/3974647/how-to-make-newline-character-m-work-across-platforms
+			this.sentenceSeparator = useLineBreaks ? System.Environment.NewLine : " ";  // See https://stackoverflow.com/questions/3974647/how-to-make-newline-character-m-work-across-platforms
 
 			this.Job = job;
 			this.Type = type;
@@ -250,7 +250,7 @@ namespace LanveDor
 
 			if (job.Supervisor != null && job.Supervisor.Name.IsNotEmpty())
 			{
-				this.Supervisor = job.Supervisor?.Name + Environment.NewLine + job.Supervisor?.Phone;
+				this.Supervisor = job.Supervisor?.Name + System.Environment.NewLine + job.Supervisor?.Phone;
 				this.SupervisorName = job.Supervisor?.Name;
 				this.SupervisorPhone = job.Supervisor?.Phone;
 			}

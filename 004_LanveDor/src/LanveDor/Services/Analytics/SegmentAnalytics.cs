@@ -3,15 +3,11 @@ using Microsoft.AppCenter.Crashes;
 using Segment.Analytics;
 using Segment.Analytics.Compat;
 using Xamarin.Essentials;
-using LanveDor.Config;
 using LanveDor.Extensions;
-using LanveDor.Services.Auth.AccountService;
 using LanveDor.Services.Providers;
 using LanveDor.Services.Models;
 using LanveDor.Services.Models.Segment;
 using LanveDor.Services.Repositories;
-using LanveDor.Services.Repositories.Providers;
-using Number = LanveDor.Services.Models.Number;
 
 namespace LanveDor.Services.Analytics
 {

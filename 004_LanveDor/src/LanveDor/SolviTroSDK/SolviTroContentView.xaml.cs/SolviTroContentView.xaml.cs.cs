@@ -16,6 +16,7 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using LanveDor;
 using LanveDor.Common;
+using Environment = System.Environment;
 
 namespace SolviTro
 {

@@ -16,8 +16,8 @@ namespace LanveDor
 
         private void ApplySafeAreas()
         {
-            topBar.ApplySafeArea(UiExtensions.Direction.Top, safeAreaTop: false, safeAreaBottom: true);
-            parentLayout.ApplySafeArea(UiExtensions.Direction.Bottom, safeAreaTop: false, safeAreaBottom: false);
+            topBar.ApplySafeArea(UiExtensions.Direction.Top, false, true);
+            parentLayout.ApplySafeArea(UiExtensions.Direction.Bottom, false, false);
         }
     }
 }

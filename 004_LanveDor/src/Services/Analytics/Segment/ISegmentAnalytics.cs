@@ -118,7 +118,7 @@ namespace LanveDor.Services.Analytics
         void TrackOpenExternalWebview(string user_ID, string url, string screen);
         void TrackCurrentUser(User user);
         void IncrementLoginCount(string user_ID);
-        void TrackError(string user_ID, string screen, System.Uri uri, string message, ErrorType type, HttpStatusCode? httpStatus);
+        void TrackError(string user_ID, string screen, System.Uri uri, string message, ErrorType type, HttpStatusCode? httpStatus = null);
         void TrackCallContact(string user_ID, string screen, CallContactCTA source, ContactType type, CardType? jobType = null);
     }
 }

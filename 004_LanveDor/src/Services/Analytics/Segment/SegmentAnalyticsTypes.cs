@@ -106,7 +106,16 @@ namespace LanveDor.Services.Analytics
         NoDataChange,
         ChangesSaved,
         TimeSlotsUnavailable,
-        ResetPassword
+        ResetPassword,
+        NotUsed,
+        [EnumDescription("Survey Finished - Positive Contact")]
+        SurveyCompletePositiveContact,
+        [EnumDescription("Survey Finished - Positive Don't Contact")]
+        SurveyCompletePositiveNoContact,
+        [EnumDescription("Survey Finished - Negative Contact")]
+        SurveyCompleteNegativeContact,
+        [EnumDescription("Survey Finished - Negative Don't Contact")]
+        SurveyCompleteNegativeNoContact
     }
 
     public enum NotificationOpenSource
@@ -148,6 +157,8 @@ namespace LanveDor.Services.Analytics
         NoConnection,
         ApiError,
         HandledException,
-        HandledForRetry
+        HandledForRetry,
+        Handled,
+        Unhandled
     }
 }

@@ -10,7 +10,6 @@ using System.Linq;
 
 using Xamarin.Forms;
 using Xamarin.Essentials;
-using UIDemo;
 using SolviTro;
 
 namespace SolviTroSDK
@@ -144,7 +143,7 @@ namespace SolviTroSDK
 
         private async void init_SolviTro(Dictionary<string, string> sdkParams)
         {
-            CMPWrapperDTO wrapper = await CMPSDK.sharedInstance.StartSDK(sdkParams, (WebClient)null);
+            var wrapper = await CMPSDK.sharedInstance.StartSDK(sdkParams, (WebClient)null);
             if (wrapper.hasException)
             {
                 JsonOutput = "An error has ocurred while downloading the data";

@@ -62,7 +62,7 @@ namespace LanveDor
             InitializeComponent ();
 
             // Bind to our property
-            SetBinding (IsBackdropVisibleProperty, nameof (IsBackdropVisible), BindingMode.Default);
+            this.SetBinding (IsBackdropVisibleProperty, nameof (IsBackdropVisible), BindingMode.Default);
 
             floatingSnackbarHelper = new FloatingSnackbarHelper (
               scrollView,
@@ -91,9 +91,9 @@ namespace LanveDor
         /// </summary>
         private void ApplySafeAreas ()
         {
-            barBackground.ApplySafeArea (UiExtensions.Direction.Top, applyToChildPages: false, alreadyRendered: true);
-            topBar.ApplySafeArea (UiExtensions.Direction.Top, applyToChildPages: false, alreadyRendered: true);
-            parentLayout.ApplySafeArea (UiExtensions.Direction.Bottom, applyToChildPages: false, alreadyRendered: false);
+            barBackground.ApplySafeArea (UiExtensions.Direction.Top, false, true);
+            topBar.ApplySafeArea (UiExtensions.Direction.Top, false, true);
+            parentLayout.ApplySafeArea (UiExtensions.Direction.Bottom, false, false);
         }
 
         private void OnPickerPropertyChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -9,6 +9,7 @@ using LanveDor.ViewModels;
 using Prism.Commands;
 using Prism.Navigation;
 using System;
+using System.Reactive.Linq;
 using System.Windows.Input;
 
 namespace LanveDor
@@ -63,7 +64,7 @@ namespace LanveDor
             if (parameters.TryGetValue("InterviewCancellationReason", out InterviewCancellationReason reason))
                 this.reason = reason;
 
-            this.SegmentAnalytics.TRACK_SCREEN_VIEW(this.UserProvider.CurrentUser.TorderexUserId.ToString(), this.Page);
+            this.SegmentAnalytics.TRACK_SCREEN_VIEW(this.UserProvider.CurrentUser.OaeUserId.ToString(), this.Page);
 
             this.KeepParentScreenVisibleToAccessibility = true;
 
@@ -140,7 +141,7 @@ namespace LanveDor
                         this.DisplaySnackBar(this.GetString("ApiErrorMessageOthers"), "Ok");
                         return false;
                     default:
-                        var userId = Convert.ToString(this.UserProvider.CurrentUser.TorderexUserId);
+                        var userId = Convert.ToString(this.UserProvider.CurrentUser.OaeUserId);
                         this.SegmentAnalytics.INTERVIEW_CANCELLED_CONFIRMED(userId);
                         await this.UserProvider.Refresh();
                         break;

@@ -51,7 +51,7 @@ namespace LanveDor
             if (parameters.TryGetValue("interview", out InterviewCardViewModel interview))
                 this.interview = interview;
 
-            this.SegmentAnalytics.TRACK_SCREEN_VIEW(this.UserProvider.CurrentUser.TorderexUserId.ToString(), this.Page);
+            this.SegmentAnalytics.TRACK_SCREEN_VIEW(this.UserProvider.CurrentUser.OaeUserId.ToString(), this.Page);
         }
 
         public override bool HandleBackButton()
@@ -62,7 +62,7 @@ namespace LanveDor
 
         private async void Continue()
         {
-            var userId = Convert.ToString(this.UserProvider.CurrentUser.TorderexUserId);
+            var userId = Convert.ToString(this.UserProvider.CurrentUser.OaeUserId);
             this.SegmentAnalytics.INTERVIEW_CANCELLED_REASON(userId, this.selectedReason.CancellationReasonEnglish);
             await NavigationService.SafeNavigateAsync("InterviewCancellationDisclaimerPage", new NavigationParameters() { { "interview", this.interview }, { "InterviewCancellationReason", selectedReason } });
         }

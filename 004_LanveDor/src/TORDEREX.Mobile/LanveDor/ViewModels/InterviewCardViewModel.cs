@@ -5,6 +5,7 @@ using LanveDor.Environment;
 using LanveDor.Extensions;
 using LanveDor.Services.Analytics;
 using LanveDor.Services.Models;
+using LanveDor.Services.Models.Enums;
 using Xamarin.Forms.Maps;
 using LanveDor.ViewModels;
 using Prism.Navigation;
@@ -44,7 +45,7 @@ namespace LanveDor
 
             this.Description = this.interview.Description;
       
-            this.Title = App.CurrentApp.Brand.Name + " " + (interview.InterviewMethod == InterviewMethodType.InPerson ? this.GetString("Interview") : this.GetString("PhoneInterview"));
+            this.Title = App.CurrentApp.Brand.Name + " " + (interview.InterviewMethod == InterviewMethod.InPerson ? this.GetString("Interview") : this.GetString("PhoneInterview"));
 
             if (applicationStateManager != null && applicationStateManager.IsInDemoMode)
             {
@@ -61,13 +62,13 @@ namespace LanveDor
             this.DateAndTime += System.Environment.NewLine;
             this.DateAndTime += this.StartTime.ToString(TIME_FORMAT) + " - " + this.EndTime.ToString(TIME_FORMAT);
 
-            var startTextKey = interview.InterviewMethod == InterviewMethodType.InPerson ? "InPersonInterview" : "PhoneInterview";
+            var startTextKey = interview.InterviewMethod == InterviewMethod.InPerson ? "InPersonInterview" : "PhoneInterview";
             this.StartText = ResourceHelper.GetString(startTextKey, VisualDesign.IsAndroid);
             this.TypeDescription = string.Format(ResourceHelper.GetString("InterviewStartTextFormat", VisualDesign.IsAndroid), StartTime.GetFormattedTime());
 
             this.Duration = this.GetInterviewDuration();
             this.PostedTime = this.GetInterviewDate();
-            this.DistanceFromHome = interview.InterviewMethod == InterviewMethodType.InPerson ? this.GetInterviewDistance() : string.Empty;
+            this.DistanceFromHome = interview.InterviewMethod == InterviewMethod.InPerson ? this.GetInterviewDistance() : string.Empty;
             this.CrossBrandName = interview.SisterBrandName;
             this.CrossBrandLogoUrl = interview.SisterBrandLogoUrl;
         }

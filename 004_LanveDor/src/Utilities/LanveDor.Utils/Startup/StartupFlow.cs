@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using LanveDor.Common;
-using LanveDor.Common.Extensions;
 using LanveDor.Environment;
 using LanveDor.Events;
 using LanveDor.Extensions;
@@ -16,7 +15,6 @@ using Prism.Navigation;
 using Xamarin.Essentials;
 using System.Net.Http;
 using LanveDor.Utils;
-using LanveDor.Utils.Extensions;
 using System.Reactive.Linq;
 using Akavache;
 using System.Reactive.Subjects;

@@ -170,7 +170,7 @@ namespace LanveDor
                 }
                 else
                 {
-                    DisplaySnackBar("You have entered one or more invalid URL's.");
+                    DisplaySnackBar("You have entered one or more invalid URL's.", "Ok");
                 }
                 await NavigationService.GoBackAsync();
             }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using LanveDor.Common;
 using LanveDor.Environment;
 using LanveDor.Events;
 using LanveDor.Services;

@@ -60,7 +60,7 @@ namespace LanveDor
             set { SetProperty(ref isDone, value); }
         }
 
-        public string TermsAndConditionsAcceptedOn => string.Format(ResourceHelper.GetString("TermsAndConditionsAcceptedOn", VisualDesign.IsAndroid), LastTermsAndConditionsAccept.ToLocalizedString());
+        public string TermsAndConditionsAcceptedOn => string.Format(ResourceHelper.GetString("TermsAndConditionsAcceptedOn", VisualDesign.IsAndroid), LastTermsAndConditionsAccept.ToLocalizedString("d"));
 
         public string AccessibilityTermsAndConditionsAcceptedOn
         {
@@ -119,9 +119,9 @@ namespace LanveDor
                         DisplaySnackBar(ResourceHelper.GetFormattedString("AccountNotFound", brand.Name),
                         "Ok",
                         () => LogoutService.ForceLogout(false),
-                         onSnackBarDismissed: () => LogoutService.ForceLogout(false));
+                         dismissAction: () => LogoutService.ForceLogout(false));
                         string userId = Convert.ToString(UserProvider?.CurrentUser?.OaeUserId);
-                        SegmentAnalytics.TrackError(userId, page: Page, url: apiEx.Uri, error: ResourceHelper.GetFormattedString("AccountNotFound", brand.Name), type: LanveDor.Services.Analytics.ErrorType.ApiError, code: apiEx.StatusCode);
+                        SegmentAnalytics.TrackError(userId, screen: Page, uri: apiEx.Uri, message: ResourceHelper.GetFormattedString("AccountNotFound", brand.Name), type: LanveDor.Services.Analytics.ErrorType.ApiError, httpStatus: apiEx.StatusCode);
                     }
                     else if (apiEx.StatusCode == HttpStatusCode.BadRequest)
                     {
@@ -129,9 +129,9 @@ namespace LanveDor
                         DisplaySnackBar(ResourceHelper.GetFormattedString("BrandDoesNotSupportRAF", brand.Name),
                         "Ok",
                         () => NavigationService.SafeNavigateAsync("app:///MainNavigationPage/Navigation/HomeMainPage"),
-                         onSnackBarDismissed: () => NavigationService.SafeNavigateAsync("app:///MainNavigationPage/Navigation/HomeMainPage"));
+                         dismissAction: () => NavigationService.SafeNavigateAsync("app:///MainNavigationPage/Navigation/HomeMainPage"));
                         string userId = Convert.ToString(UserProvider?.CurrentUser?.OaeUserId);
-                        SegmentAnalytics.TrackError(userId, page: Page, url: apiEx.Uri, error: ResourceHelper.GetFormattedString("BrandDoesNotSupportRAF", brand.Name), type: LanveDor.Services.Analytics.ErrorType.ApiError, code: apiEx.StatusCode);
+                        SegmentAnalytics.TrackError(userId, screen: Page, uri: apiEx.Uri, message: ResourceHelper.GetFormattedString("BrandDoesNotSupportRAF", brand.Name), type: LanveDor.Services.Analytics.ErrorType.ApiError, httpStatus: apiEx.StatusCode);
                     }
 
                     else
@@ -186,7 +186,7 @@ namespace LanveDor
             }
             catch (Exception ex)
             {
-                await HandleException(ex, navigateOnErrorClosed: true);
+                await HandleException(ex);
             }
         }
 

@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LanveDor.Common;
+using LanveDor.Extensions;
 using LanveDor.Services.Analytics;
 using LanveDor.Services.Models;
 using LanveDor.Services.Providers;

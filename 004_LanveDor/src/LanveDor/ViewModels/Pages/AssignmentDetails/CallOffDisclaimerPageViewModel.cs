@@ -12,6 +12,7 @@ using Refit;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 using LanveDor.Services.Analytics;
+using LanveDor.Resources;
 using LanveDor.Services.Models;
 using LanveDor.Services.Models.Segment;
 using LanveDor.Services.Providers;

@@ -6,6 +6,7 @@ using LanveDor.Extensions;
 using LanveDor.ViewModels;
 using Prism.Commands;
 using Prism.Navigation;
+using LanveDor.Resources;
 using LanveDor.Services.Models;
 using LanveDor.Services.Providers;
 

@@ -1,9 +1,7 @@
 using AirshipBindings;
-using LanveDor.Common.Models;
 using LanveDor.Controls.Effects;
 using LanveDor.Extensions;
 using LanveDor.Services.Analytics;
-using LanveDor.Services.Extensions;
 using LanveDor.Services.Models;
 using LanveDor.Services.Providers;
 using LanveDor.Services.Repositories;

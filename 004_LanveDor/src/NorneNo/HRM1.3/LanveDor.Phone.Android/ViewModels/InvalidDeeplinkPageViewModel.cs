@@ -17,7 +17,7 @@ namespace LanveDor.ViewModels
         public InvalidDeeplinkPageViewModel(INavigationService navigationService, IUserProvider userProvider) : base(navigationService,userProvider)
         {
             this.DefaultCommand = new DelegateCommand(this.OnButtonPressed);
-            DisplaySnackBar(GetString("ApiErrorMessageOthers"));
+            DisplaySnackBar(GetString("ApiErrorMessageOthers"), "Ok");
         }
 
         private async void OnButtonPressed()

@@ -22,7 +22,7 @@ namespace LanveDor.Services.Models
 		public double Long { get; set; }
 
 		[JsonIgnore]
-		public string FullAddress => $"{Street1}{Environment.NewLine}{(Street2.IsNotEmpty() ? Street2 : $"{City}, {State} {Zip}")}{(Street2.IsNotEmpty() ? $"{Environment.NewLine}{City}, {State} {Zip}" : string.Empty)}";
+		public string FullAddress => $"{Street1}{System.Environment.NewLine}{(Street2.IsNotEmpty() ? Street2 : $"{City}, {State} {Zip}")}{(Street2.IsNotEmpty() ? $"{System.Environment.NewLine}{City}, {State} {Zip}" : string.Empty)}";
 
 		[JsonIgnore]
 		public Position Position => new Position(Lat, Long);

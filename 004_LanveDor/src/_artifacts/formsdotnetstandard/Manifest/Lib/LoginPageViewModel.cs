@@ -14,6 +14,7 @@ using LanveDor.Services.Providers;
 using LanveDor.Services.Repositories;
 using LanveDor.Utils;
 using LanveDor.ViewModels;
+using LanveDor.Views;
 using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Events;
@@ -208,7 +209,7 @@ namespace LanveDor
 
             if (IsShowingLoginOptions)
             {
-                Log.Trace();
+                Log.Trace(this);
                 try
                 {
                     if (string.IsNullOrWhiteSpace(UserName) || string.IsNullOrWhiteSpace(Password))
@@ -257,7 +258,7 @@ namespace LanveDor
 
         async void ForgotPassword()
         {
-            Log.Trace();
+            Log.Trace(this);
             try
             {
                 SegmentAnalytics.FORGOT_PASSWORD_CLICKED();
@@ -272,7 +273,7 @@ namespace LanveDor
 
         async void DontHaveAnAccount()
         {
-            Log.Trace();
+            Log.Trace(this);
             try
             {
                 string oaeUserId = Convert.ToString(UserProvider?.CurrentUser?.OaeUserId);
@@ -289,7 +290,7 @@ namespace LanveDor
 
         async void OnAccessibilityStatementTapped()
         {
-            Log.Trace();
+            Log.Trace(this);
             try
             {
                 var navigationParams = new NavigationParameters { { "accessibilityItem", true } };
@@ -409,7 +410,7 @@ namespace LanveDor
                 return;
             }
 
-            Log.Trace(data: pageFromLogin);
+            Log.Trace(this, parameter: pageFromLogin);
             Log.Debug("LoginPageViewModel # PostLoginNavigation: page " + pageFromPush);
 
             var pushId = App.PendingNotificationId;
@@ -470,7 +471,7 @@ namespace LanveDor
                             IsBusy = false;
                             Password = string.Empty;
                             await App.CurrentApp.ShowOptOutAlert(UserProvider.CurrentUser.EmailAddress);
-                            await logoutService.ForceLogout(forceLogout: true);
+                            await logoutService.ForceLogout();
                             isOptedOut = true;
                     }
                 }

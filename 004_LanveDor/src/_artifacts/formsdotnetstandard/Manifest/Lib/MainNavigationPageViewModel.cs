@@ -7,6 +7,7 @@ using LanveDor.Common;
 using LanveDor.Environment;
 using LanveDor.Events;
 using LanveDor.Extensions;
+using LanveDor.Services.Models;
 using LanveDor.Services.Providers;
 using LanveDor.Utils;
 using LanveDor.ViewModels;
@@ -90,14 +91,14 @@ namespace LanveDor
 
         public override void OnNavigatedFrom(INavigationParameters parameters)
         {
-            Log.Trace();
+            Log.Trace(this);
             EventAggregator.GetEvent<UserChangedEvent>().Unsubscribe(UserChanged);
             base.OnNavigatedFrom(parameters);
         }
 
         public override void OnNavigatedTo(INavigationParameters parameters)
         {
-            Log.Trace();
+            Log.Trace(this);
             // Sometimes the user updates backend data,
             // then we'd like to refresh user info
             RefreshUserNameAndId();
@@ -129,7 +130,7 @@ namespace LanveDor
 
         public override async Task InitializeAsync(INavigationParameters parameters)
         {
-            Log.Trace();
+            Log.Trace(this);
             await base.InitializeAsync(parameters);
         }
 
@@ -148,7 +149,7 @@ namespace LanveDor
 
         async void Navigate(string page)
         {
-            Log.Trace(data: page);
+            Log.Trace(this, parameter: page);
 
             if (clicked)
             {
@@ -190,7 +191,7 @@ namespace LanveDor
                 this.page = previousPage;
             }
 
-            Log.Trace(data: this.page);
+            Log.Trace(this, parameter: this.page);
 
             var selectedPage = this.page;
             Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>

@@ -6,6 +6,7 @@ using Prism.Commands;
 using Prism.Common;
 using Prism.Events;
 using Prism.Navigation;
+using Prism.DryIoc;
 using Refit;
 using LanveDor.Common;
 using LanveDor.Environment;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LanveDor.Common;
@@ -150,13 +151,13 @@ namespace LanveDor.ViewModels
                     {
                         if (string.IsNullOrEmpty(EmployeeDetails.ReferralCode ?? UserProvider.CurrentUser.ReferralCode))
                         {
-                            DisplaySnackBar(GetFormattedString("ReferralCodeUnavailable", Brand.Name));
+                            DisplaySnackBar(GetFormattedString("ReferralCodeUnavailable", Brand.Name), "Ok");
                             var id = Convert.ToString(UserProvider?.CurrentUser?.OaeUserId);
                             SegmentAnalytics.TrackError(
                                 id,
                                 Page,
-                                error: ResourceHelper.GetFormattedString("ReferralCodeUnavailable", Brand.Name),
-                                errorType: ErrorType.ApiError);
+                                uri: null, message: ResourceHelper.GetFormattedString("ReferralCodeUnavailable", Brand.Name),
+                                type: ErrorType.ApiError);
                         }
                     }
 

@@ -1,0 +1,8 @@
+namespace LanveDor
+{
+    public enum AnimationDirection
+    {
+        Up,
+        Down
+    }
+}

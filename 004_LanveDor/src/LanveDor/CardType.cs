@@ -1,0 +1,13 @@
+namespace LanveDor
+{
+    public enum CardType
+    {
+        Recommended,
+        Offer,
+        PWO,
+        Assigned,
+        Past,
+        Interview,
+        Posted
+    }
+}

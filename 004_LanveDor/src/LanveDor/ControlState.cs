@@ -1,0 +1,10 @@
+namespace LanveDor
+{
+    public enum ControlState
+    {
+        Normal,
+        Pressed,
+        Disable,
+        Disabled
+    }
+}

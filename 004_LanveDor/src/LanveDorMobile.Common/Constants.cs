@@ -1,0 +1,9 @@
+namespace LanveDor.Common
+{
+    /// <summary>
+    /// Marks the assembly that holds the app's texts (LanveDor.Common.Strings).
+    /// </summary>
+    public static class Constants
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace LanveDor.Services
+{
+    /// <summary>
+    /// JSON Patch (RFC 6902) operations the app sends.
+    /// </summary>
+    public enum PatchOperation
+    {
+        Add,
+        Remove,
+        Replace
+    }
+}

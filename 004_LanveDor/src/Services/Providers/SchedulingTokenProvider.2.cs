@@ -1,0 +1,6 @@
+namespace LanveDor.Services.Providers
+{
+    public interface ISchedulingTokenProvider : IExternalTokenProvider
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace LanveDor
+{
+    public interface IStartupFlow
+    {
+        Task Begin();
+    }
+}

@@ -1,0 +1,10 @@
+namespace LanveDor.Views
+{
+    public partial class MyInfoPage : BasePage
+    {
+        public MyInfoPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

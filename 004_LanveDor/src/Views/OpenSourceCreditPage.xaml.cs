@@ -1,0 +1,10 @@
+namespace LanveDor.Views
+{
+    public partial class OpenSourceCreditPage : BasePage
+    {
+        public OpenSourceCreditPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace LanveDor.Views
+{
+    public partial class PayStubDetailsPage : BasePage
+    {
+        public PayStubDetailsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
