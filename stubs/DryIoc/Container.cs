@@ -211,7 +211,8 @@ namespace DryIoc
                 .OrderByDescending(c => c.GetParameters().Length)
                 .FirstOrDefault(c => c.GetParameters().All(p => CanSupply(p, made, 0)));
             if (ctor == null)
-                throw new ContainerException($"Unable to resolve {implementationType}: no public constructor with resolvable arguments.");
+                throw new ContainerException($"Unable to resolve {implementationType}: no public constructor with resolvable arguments (" +
+                    string.Join(", ", implementationType.GetConstructors().SelectMany(c => c.GetParameters()).Where(p => !CanSupply(p, made, 0)).Select(p => p.ParameterType.Name).Distinct()) + ").");
 
             var parameters = ctor.GetParameters();
             var args = new object[parameters.Length];

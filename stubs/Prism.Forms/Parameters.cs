@@ -15,6 +15,7 @@ namespace Prism.Common
         void Add(string key, object value);
         bool ContainsKey(string key);
         int Count { get; }
+        object this[string key] { get; }
         IEnumerable<string> Keys { get; }
         T GetValue<T>(string key);
         bool TryGetValue<T>(string key, out T value);

@@ -16,7 +16,7 @@ namespace Xamarin.Essentials
             {
                 if (!values.TryGetPropertyValue(key, out var node) || node == null)
                     return defaultValue;
-                if (node.GetValueKind() != kind)
+                if ((node.GetValueKind() == JsonValueKind.False ? JsonValueKind.True : node.GetValueKind()) != kind)
                     throw new InvalidCastException($"{node.GetValueKind()} value of '{key}' cannot be cast to {typeof(T).Name}");
                 return node.GetValue<T>();
             });
@@ -29,6 +29,8 @@ namespace Xamarin.Essentials
         public static string Get(string key, string defaultValue) => Read(key, defaultValue, JsonValueKind.String);
 
         public static int Get(string key, int defaultValue) => Read(key, defaultValue, JsonValueKind.Number);
+
+        public static bool Get(string key, bool defaultValue) => Read(key, defaultValue, JsonValueKind.True);
 
         // as on the device, setting null removes the key
         public static void Set(string key, string value) => file.Change(values => { if (value == null) values.Remove(key); else values[key] = value; });

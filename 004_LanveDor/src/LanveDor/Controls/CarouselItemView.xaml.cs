@@ -149,7 +149,7 @@ namespace LanveDor
                 carouselItemView.HourRate.SetValue(AutomationProperties.IsInAccessibleTreeProperty, true);
             }
 
-            if (jobCard.Type == JobCardViewModel.CardType.Posted)
+            if (jobCard.Type == CardType.Posted)
             {
                 carouselItemView.LocationIcon.IsVisible = false;
                 carouselItemView.LocationLabel.IsVisible = false;

@@ -2,6 +2,7 @@ using System;
 using Android.App;
 using LanveDor.Environment;
 using Plugin.CurrentActivity;
+using AlertDialog = Android.App.AlertDialog;
 
 namespace LanveDor.Droid.Services
 {
