@@ -1,8 +1,6 @@
 using System;
-using Android.App;
 using LanveDor.Environment;
 using Plugin.CurrentActivity;
-using AlertDialog = Android.App.AlertDialog;
 
 namespace LanveDor.Droid.Services
 {
@@ -13,7 +11,7 @@ namespace LanveDor.Droid.Services
     {
         public void ShowAlert(string title, string message, string positiveButtonText, string negativeButtonText, Action onPositive, Action onNegative)
         {
-            new AlertDialog.Builder(CrossCurrentActivity.Current.Activity)
+            new Android.App.AlertDialog.Builder(CrossCurrentActivity.Current.Activity)
                 .SetTitle(title)
                 .SetMessage(message)
                 .SetPositiveButton(positiveButtonText, (sender, e) => onPositive?.Invoke())
@@ -23,7 +21,7 @@ namespace LanveDor.Droid.Services
 
         public void ShowSnackbar(string message, string action, Action onDismissed)
         {
-            new AlertDialog.Builder(CrossCurrentActivity.Current.Activity)
+            new Android.App.AlertDialog.Builder(CrossCurrentActivity.Current.Activity)
                 .SetMessage(message)
                 .SetPositiveButton(action, (sender, e) => onDismissed?.Invoke())
                 .Show();
