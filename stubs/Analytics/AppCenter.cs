@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.AppCenter.Crashes: keeps the errors the app reports, in Crashes.Errors (for the tests).
+// Stand-in for Microsoft.AppCenter and .Crashes: keeps the user id and the errors the app reports (Crashes.Errors, for the tests).
 using System;
 using System.Collections.Generic;
 
@@ -13,5 +13,15 @@ namespace Microsoft.AppCenter.Crashes
             lock (Errors)
                 Errors.Add(exception);
         }
+    }
+}
+
+namespace Microsoft.AppCenter
+{
+    public static class AppCenter
+    {
+        public static string UserId { get; private set; }
+
+        public static void SetUserId(string userId) => UserId = userId;
     }
 }

@@ -72,7 +72,7 @@ namespace LanveDor.Common
         public string BrandUrl => webSite;
         public string ForgotPasswordHeaderUrl => $"{webSite}/Account/ForgotPassword";
         public string ApplyUrl => $"{webSite}/";
-        public string ApplyAIOUrl => $"apply.{new Uri(webSite).Host}";
+        public string ApplyAIOUrl => $"apply.{new Uri(webSite).Host.Replace("www.", string.Empty)}";
         public string AboutBrandUrl => $"{webSite}/about";
         public string TermsOfUseUrl => $"{webSite}/terms-of-use";
         public string PrivacyPolicyUrl => $"{webSite}/privacy-policy";
