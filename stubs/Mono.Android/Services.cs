@@ -95,14 +95,19 @@ namespace Android.Util
         public AndroidRuntimeException() { }
     }
 
-    /// <summary>Logcat: the lines are kept (Entries), as "P/tag: message".</summary>
+    /// <summary>Logcat: the lines are kept (Entries), as "P/tag: message", and appended to the file $LANVEDOR_LOGCAT if set.</summary>
     public static class Log
     {
         public static readonly List<string> Entries = new List<string>();
+        static readonly string logcat = System.Environment.GetEnvironmentVariable("LANVEDOR_LOGCAT");
 
         static int Write(char priority, string tag, string msg)
         {
-            lock (Entries) Entries.Add($"{priority}/{tag}: {msg}");
+            lock (Entries)
+            {
+                Entries.Add($"{priority}/{tag}: {msg}");
+                if (!string.IsNullOrEmpty(logcat)) System.IO.File.AppendAllText(logcat, $"{priority}/{tag}: {msg}\n");
+            }
             return msg?.Length ?? 0;
         }
 
