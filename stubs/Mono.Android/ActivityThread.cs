@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -92,7 +93,7 @@ namespace Android.App
             installed.Add(asm);
             foreach (var name in asm.GetReferencedAssemblies())
             {
-                var loaded = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name.Name);
+                var loaded = AssemblyLoadContext.GetLoadContext(asm).Assemblies.FirstOrDefault(a => a.GetName().Name == name.Name);
                 if (loaded != null && loaded.GetReferencedAssemblies().Any(r => r.Name == "Mono.Android") && !installed.Contains(loaded))
                     installed.Add(loaded);
             }

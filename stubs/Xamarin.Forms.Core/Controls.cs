@@ -762,8 +762,23 @@ namespace Xamarin.Forms
     public sealed class ItemsLayoutTypeConverter : TypeConverter
     {
         public override object ConvertFromInvariantString(string value)
-            => value.Trim() == "HorizontalList" ? LinearItemsLayout.Horizontal : value.Trim() == "VerticalList" ? LinearItemsLayout.Vertical
-             : throw new FormatException($"Cannot convert \"{value}\" into IItemsLayout");
+        {
+            var parts = value.Split(',');
+            var kind = parts[0].Trim();
+            if (kind == "HorizontalList") return LinearItemsLayout.Horizontal;
+            if (kind == "VerticalList") return LinearItemsLayout.Vertical;
+            // "VerticalGrid" / "HorizontalGrid", with the span after a comma ("VerticalGrid,2")
+            var span = parts.Length > 1 && int.TryParse(parts[1].Trim(), out var n) ? n : 1;
+            if (kind == "VerticalGrid") return new GridItemsLayout(span, ItemsLayoutOrientation.Vertical);
+            if (kind == "HorizontalGrid") return new GridItemsLayout(span, ItemsLayoutOrientation.Horizontal);
+            throw new FormatException($"Cannot convert \"{value}\" into IItemsLayout");
+        }
+    }
+
+    public class GridItemsLayout : ItemsLayout
+    {
+        public GridItemsLayout(int span, ItemsLayoutOrientation orientation) : base(orientation) { Span = span; }
+        public int Span { get; set; }
     }
 
     public class LinearItemsLayout : ItemsLayout
@@ -818,6 +833,7 @@ namespace Xamarin.Forms
         public static readonly BindableProperty ItemsLayoutProperty = Bp.Of<StructuredItemsView, IItemsLayout>(nameof(ItemsLayout), LinearItemsLayout.Vertical);
         public static readonly BindableProperty HeaderProperty = Bp.Of<StructuredItemsView, object>(nameof(Header));
         public static readonly BindableProperty FooterProperty = Bp.Of<StructuredItemsView, object>(nameof(Footer));
+        [TypeConverter(typeof(ItemsLayoutTypeConverter))]
         public IItemsLayout ItemsLayout { get => (IItemsLayout)GetValue(ItemsLayoutProperty); set => SetValue(ItemsLayoutProperty, value); }
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public object Footer { get => GetValue(FooterProperty); set => SetValue(FooterProperty, value); }

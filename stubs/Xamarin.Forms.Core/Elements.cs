@@ -8,6 +8,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms.Internals;
@@ -384,7 +385,7 @@ namespace Xamarin.Forms
         /// <summary>Creates the effect exported as "ResolutionGroupName.UniqueName" in any loaded assembly, else a no-op effect.</summary>
         public static Effect Resolve(string name)
         {
-            if (_registry == null || (!_registry.ContainsKey(name) && AppDomain.CurrentDomain.GetAssemblies().Length != _scannedAssemblies)) Scan();
+            if (_registry == null || (!_registry.ContainsKey(name) && AssemblyLoadContext.GetLoadContext(typeof(Element).Assembly).Assemblies.Count() != _scannedAssemblies)) Scan();
             Effect e = _registry.TryGetValue(name, out var t) ? (Effect)Activator.CreateInstance(t, true) : new NullEffect();
             e.ResolveId = name;
             return e;
@@ -393,7 +394,7 @@ namespace Xamarin.Forms
         static void Scan()
         {
             var reg = new Dictionary<string, Type>();
-            var all = AppDomain.CurrentDomain.GetAssemblies();
+            var all = AssemblyLoadContext.GetLoadContext(typeof(Element).Assembly).Assemblies.ToArray();
             _scannedAssemblies = all.Length;
             foreach (var asm in all)
             {

@@ -11,6 +11,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -176,7 +177,7 @@ namespace Xamarin.Forms
         static void Scan()
         {
             _scanned = true;
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (var asm in AssemblyLoadContext.GetLoadContext(typeof(Element).Assembly).Assemblies)
             {
                 object[] attrs;
                 try { attrs = asm.GetCustomAttributes(typeof(DependencyAttribute), false); } catch { continue; }

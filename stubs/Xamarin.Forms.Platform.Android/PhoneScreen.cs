@@ -78,12 +78,19 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         /// <summary>Prints the screen, then one screen per command line read, until "quit" or the end of the input.</summary>
+        /// While it waits for a line, the UI thread keeps running the app's queued work, as Android's does.
         public void Run(System.IO.TextReader input, System.IO.TextWriter output)
         {
             output.WriteLine(Screen());
-            string line;
-            while ((line = input.ReadLine()) != null)
+            var lines = new System.Collections.Concurrent.BlockingCollection<string>();
+            new Thread(() => { string l; while ((l = input.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
+            while (!lines.IsCompleted)
             {
+                if (!lines.TryTake(out var line, 50))
+                {
+                    OnUi(() => { });
+                    continue;
+                }
                 line = line.Trim();
                 if (line.Length == 0) continue;
                 if (line == "quit") break;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
 using AContext = global::Android.Content.Context;
@@ -236,7 +237,7 @@ namespace Xamarin.Forms.Platform.Android
         static Dictionary<Type, Type> Scan()
         {
             var map = new Dictionary<Type, Type>();
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (var asm in AssemblyLoadContext.GetLoadContext(typeof(Element).Assembly).Assemblies)
             {
                 object[] attrs;
                 try { attrs = asm.GetCustomAttributes(typeof(ExportRendererAttribute), false); } catch { continue; }

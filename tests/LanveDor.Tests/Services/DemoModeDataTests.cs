@@ -13,6 +13,7 @@ namespace LanveDor.Tests.Services
         [Fact]
         public async Task DemoDataIsLoadedWithItsDatesMovedToToday()
         {
+            TestApp.Start();
             var storage = new DemoModeStorage(BlobCache.InMemory);
 
             await new DemoModeDataLoader(new EmbeddedResourceFileReader(), storage).LoadData();

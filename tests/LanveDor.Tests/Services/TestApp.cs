@@ -36,7 +36,12 @@ namespace LanveDor.Tests.Services
 
         public static TestServer Server { get; } = new TestServer();
 
-        public static App Start() => app.Value;
+        // Another test may have started an App of its own since: the app's services look themselves up through App.CurrentApp.
+        public static App Start()
+        {
+            typeof(App).GetProperty(nameof(App.CurrentApp)).SetValue(null, app.Value);
+            return app.Value;
+        }
 
         public static T Resolve<T>() => Start().Resolve<T>();
 
