@@ -55,7 +55,9 @@ namespace Prism.Navigation
 
     public class PageNavigationService : INavigationService, IPageAware
     {
-        static int navigating;
+        static int navigating, building;
+        /// <summary>Modal pages pushed by a page an absolute navigation is still building (the key), pushed when it becomes MainPage.</summary>
+        static readonly List<KeyValuePair<Page, Page>> pendingModals = new List<KeyValuePair<Page, Page>>();
 
         protected readonly IContainerProvider _container;
         protected readonly IApplicationProvider _applicationProvider;
@@ -243,7 +245,9 @@ namespace Prism.Navigation
         {
             var nextSegment = segments.Dequeue();
             var nextPage = CreatePageFromSegment(nextSegment);
-            await ProcessNavigation(nextPage, segments, parameters, useModalNavigation, animated);
+            building++;
+            try { await ProcessNavigation(nextPage, segments, parameters, useModalNavigation, animated); }
+            finally { building--; }
 
             var oldMainPage = _applicationProvider.MainPage;
             var modalStack = oldMainPage?.Navigation.ModalStack.ToList() ?? new List<Page>();
@@ -391,10 +395,19 @@ namespace Prism.Navigation
                 if (useModalNavigation == true && _applicationProvider.MainPage != null)
                     await _applicationProvider.MainPage.Navigation.PushModalAsync(page, animated);
                 else
+                {
                     _applicationProvider.MainPage = page;
+                    foreach (var pending in pendingModals.Where(m => TopLevel(m.Key) == page).ToList())
+                    {
+                        pendingModals.Remove(pending);
+                        await page.Navigation.PushModalAsync(pending.Value, false);
+                    }
+                }
                 return;
             }
-            if (UseModalNavigation(currentPage, useModalNavigation))
+            if (UseModalNavigation(currentPage, useModalNavigation) && building > 0 && !(TopLevel(currentPage).Parent is Application))
+                pendingModals.Add(new KeyValuePair<Page, Page>(currentPage, page)); // shown with the page that pushes it, as Forms' NavigationProxy does
+            else if (UseModalNavigation(currentPage, useModalNavigation))
                 await (_applicationProvider.MainPage ?? currentPage).Navigation.PushModalAsync(page, animated);
             else
                 await (currentPage as NavigationPage ?? PageUtilities.GetParentNavigationPage(currentPage)

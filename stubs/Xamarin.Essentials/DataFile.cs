@@ -54,7 +54,9 @@ namespace Xamarin.Essentials
                 if (loadedFrom == null)
                     return;
                 Directory.CreateDirectory(Path.GetDirectoryName(loadedFrom));
-                File.WriteAllText(loadedFrom, current.ToJsonString(readable));
+                var written = loadedFrom + "." + Guid.NewGuid().ToString("N"); // replaced whole, as SharedPreferences commits: no reader sees half a file
+                File.WriteAllText(written, current.ToJsonString(readable));
+                File.Move(written, loadedFrom, true);
             }
         }
     }

@@ -168,7 +168,8 @@ namespace Xamarin.Forms
             if (binding != null)
             {
                 var mode = binding.Mode;
-                if (mode == BindingMode.OneWay || mode == BindingMode.OneTime) RemoveBinding(property);
+                // As Forms does: only a change of value ends a one-way binding (setting the value it already has keeps it).
+                if ((mode == BindingMode.OneWay || mode == BindingMode.OneTime) && !Equals(GetValue(property), PrepareValue(property, value))) RemoveBinding(property);
             }
             SetLocal(property, value, fromBinding: false);
         }
@@ -176,12 +177,9 @@ namespace Xamarin.Forms
         internal void SetLocal(BindableProperty property, object value, bool fromBinding)
         {
             value = PrepareValue(property, value);
-            ChangeLayer(property, s => { s.Local = value; s.HasLocal = true; });
-            if (!fromBinding)
-            {
-                var b = GetSlot(property, false)?.Binding;
-                if (b != null) b.PushBack(this, property, GetValue(property));
-            }
+            // As Forms does: a two-way binding takes the new value to its source before the property's changed callbacks run.
+            ChangeLayer(property, s => { s.Local = value; s.HasLocal = true; },
+                fromBinding ? null : () => GetSlot(property, false)?.Binding?.PushBack(this, property, GetValue(property)));
         }
 
         internal object PrepareValue(BindableProperty property, object value)
@@ -214,7 +212,7 @@ namespace Xamarin.Forms
         internal void RemoveTriggerValue(BindableProperty property, object owner)
             => ChangeLayer(property, s => s.TriggerValues?.RemoveAll(kv => kv.Key == owner));
 
-        void ChangeLayer(BindableProperty property, Action<Slot> change)
+        void ChangeLayer(BindableProperty property, Action<Slot> change, Action changed = null)
         {
             var s = GetSlot(property, true);
             var old = GetValue(property);
@@ -229,6 +227,7 @@ namespace Xamarin.Forms
                 OnPropertyChanging(property.PropertyName);
             }
             change(s);
+            changed?.Invoke();
             if (!same)
             {
                 OnPropertyChanged(property.PropertyName);

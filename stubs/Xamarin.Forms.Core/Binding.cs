@@ -47,9 +47,17 @@ namespace Xamarin.Forms
         internal override object ResolveSource(BindableObject target, BindableProperty property)
         {
             if (Source is RelativeBindingSource rel)
-                return rel.Mode == RelativeBindingSourceMode.Self ? target : (target as Element)?.TemplatedParent;
+                return rel.Mode == RelativeBindingSourceMode.Self ? target : (target as Element)?.TemplatedParent ?? TemplatedAncestor(target as Element);
             if (Source != null) return Source;
             return property == BindableObject.BindingContextProperty ? target.InheritedContext : target.BindingContext;
+        }
+
+        // Outside a control template, the templated parent is the nearest element up the tree that has a ControlTemplate.
+        static Element TemplatedAncestor(Element element)
+        {
+            for (var e = element?.Parent; e != null; e = e.Parent)
+                if (e is IControlTemplated templated && templated.ControlTemplate != null) return e;
+            return null;
         }
     }
 

@@ -175,7 +175,8 @@ namespace Xamarin.Forms
             if (n != null) n.CanExecuteChanged += OnCanExecuteChanged;
             RefreshCanExecute();
         }
-        void OnCanExecuteChanged(object sender, EventArgs e) => RefreshCanExecute();
+        // As Forms 4.8 does (IButtonElement.IsEnabledCore): a change of the command's CanExecute sets IsEnabled, its binding kept.
+        void OnCanExecuteChanged(object sender, EventArgs e) { RefreshCanExecute(); SetLocal(IsEnabledProperty, CanExecute, fromBinding: true); }
         void RefreshCanExecute() { CanExecute = Command?.CanExecute(CommandParameter) ?? true; OnPropertyChanged(nameof(CanExecute)); }
 
         /// <summary>Platform hook: the user clicked (ignored when disabled or the command can't execute).</summary>
@@ -529,6 +530,7 @@ namespace Xamarin.Forms
         }
         public void SendNavigated(string url, WebNavigationEvent navigationEvent = WebNavigationEvent.NewPage, WebNavigationResult result = WebNavigationResult.Success)
             => Navigated?.Invoke(this, new WebNavigatedEventArgs(navigationEvent, Source, url, result));
+        protected override void OnBindingContextChanged() { base.OnBindingContextChanged(); if (Source != null) SetInheritedBindingContext(Source, BindingContext); }
     }
 
     // ---------------- cells and ListView ----------------

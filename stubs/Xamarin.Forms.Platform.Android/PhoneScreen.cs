@@ -190,6 +190,12 @@ namespace Xamarin.Forms.Platform.Android
                 Answer(dialog, null);
                 return null;
             }
+            if (FocusedTimePicker(app?.VisiblePage) is TimePicker picker)
+            {
+                timeShown = null;
+                picker.Unfocus();
+                return null;
+            }
             AActivityThread.BackPressed();
             return null;
         }
@@ -294,13 +300,15 @@ namespace Xamarin.Forms.Platform.Android
 
         StringBuilder sb;
         List<Element> shownRoots = new List<Element>();
-        bool collect;
+        bool collect, finalRender;
         string lastLabel;
+        readonly System.Runtime.CompilerServices.ConditionalWeakTable<Element, object> appeared = new System.Runtime.CompilerServices.ConditionalWeakTable<Element, object>();
 
         // Draws the screen and collects what can be tapped, typed into, picked or toggled; a final render also reports
         // (once) what the app asked the phone to open, renderer errors and crashes since the last final render.
         string Render(string problem, bool final)
         {
+            finalRender = final;
             sb = new StringBuilder();
             targets = new List<Target>();
             shownRoots = new List<Element>();
@@ -313,17 +321,19 @@ namespace Xamarin.Forms.Platform.Android
             else if (fg != activity || app == null) Line($"({fg.GetType().Name} is on the screen)");
             else
             {
-                collect = dialog == null && popups.Count == 0;
+                var timeDialog = dialog == null ? FocusedTimePicker(app.VisiblePage) : null;
+                collect = dialog == null && timeDialog == null && popups.Count == 0;
                 ShowPage(app.VisiblePage);
                 foreach (var popup in popups)
                 {
-                    collect = dialog == null && popup == popups.Last();
+                    collect = dialog == null && timeDialog == null && popup == popups.Last();
                     Line("--- popup ---");
                     shownRoots.Add(popup);
                     Visit(popup is ContentPage cp ? cp.Content : popup, 0);
                 }
                 collect = true;
                 if (dialog != null) ShowDialog(dialog);
+                else if (timeDialog != null) ShowTimeDialog(timeDialog);
             }
 
             if (!final) return null;
@@ -380,11 +390,13 @@ namespace Xamarin.Forms.Platform.Android
             if (nav != null && nav.Pages.Count > 1 && hasBar) head.Append("< ");
             var title = flyout != null && flyout.IsPresented ? flyout.Flyout?.Title : shown.Title;
             if (hasBar && !string.IsNullOrEmpty(title)) head.Append("== ").Append(title).Append(" ==");
-            var tools = chain.SelectMany(p => p.ToolbarItems).Where(t => !string.IsNullOrEmpty(t.Text)).ToList();
+            // An icon-only item is read out by its accessibility name (else its AutomationId).
+            static string ToolText(ToolbarItem t) => !string.IsNullOrEmpty(t.Text) ? t.Text : AutomationProperties.GetName(t) ?? t.AutomationId;
+            var tools = chain.SelectMany(p => p.ToolbarItems).Where(t => !string.IsNullOrEmpty(ToolText(t))).ToList();
             foreach (var tool in tools)
             {
-                head.Append("  [").Append(tool.Text).Append(']');
-                var t = Add("toolbar", tool, tool.Text);
+                head.Append("  [").Append(ToolText(tool)).Append(']');
+                var t = Add("toolbar", tool, ToolText(tool), tool.AutomationId);
                 t.Enabled = tool.IsEnabled;
                 t.Tap = tool.Activate;
             }
@@ -444,6 +456,35 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
+        // Android shows a focused time picker (the view itself may be hidden) as its time dialog: "type time 8:30 AM", then OK.
+        static TimePicker FocusedTimePicker(Element e)
+        {
+            if (e is TimePicker picker && picker.IsFocused) return picker;
+            foreach (var child in e?.LogicalChildren.ToList() ?? new List<Element>())
+                if (FocusedTimePicker(child) is TimePicker found) return found;
+            return null;
+        }
+
+        TimePicker timeShown;
+        TimeSpan timeChosen;
+
+        void ShowTimeDialog(TimePicker picker)
+        {
+            if (picker != timeShown) { timeShown = picker; timeChosen = picker.Time; }
+            Line("--- time picker ---");
+            Line($"[time: {DateTime.Today.Add(timeChosen).ToString("h:mm tt", System.Globalization.CultureInfo.InvariantCulture)}]");
+            Line("(Cancel) (OK)");
+            var entry = Add("entry", picker, "time");
+            entry.Set = v =>
+            {
+                if (DateTime.TryParse(v, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.NoCurrentDateDefault, out var time))
+                    timeChosen = time.TimeOfDay;
+                else entry.Problem = $"\"{v}\" is not a time (e.g. 8:30 AM)";
+            };
+            Add("alert", null, "Cancel").Tap = () => { timeShown = null; picker.Unfocus(); };
+            Add("alert", null, "OK").Tap = () => { timeShown = null; picker.Time = timeChosen; picker.Unfocus(); };
+        }
+
         // Depth first through the shown tree; item views carry their row's tap.
         void Visit(Element e, int depth, Action rowTap = null)
         {
@@ -459,7 +500,7 @@ namespace Xamarin.Forms.Platform.Android
                 case Label label:
                     {
                         var text = LabelText(label);
-                        if (string.IsNullOrWhiteSpace(text)) return;
+                        if (string.IsNullOrWhiteSpace(text) || label.Opacity <= 0) return; // no text, or faded out
                         var tap = TapOf(label) ?? SpanTap(label);
                         Line(pad + (tap != null ? $"<{text}>" : text));
                         lastLabel = text;
@@ -485,6 +526,20 @@ namespace Xamarin.Forms.Platform.Android
                         t.Tap = ib.SendClicked;
                         return;
                     }
+                case View clickable when ClickOf(clickable) is Action click
+                                         && (AutomationProperties.GetName(clickable) ?? ((clickable as Image)?.Source as FileImageSource)?.File) is string named:
+                    {
+                        // A tappable view with no text of its own (an icon tile, an icon, Lottie's animation view), read out by its
+                        // accessibility name, else by its image's name.
+                        Line(pad + $"<{named}>");
+                        var t = Add("label", clickable, named);
+                        t.Tap = click;
+                        return;
+                    }
+                case Image image when AutomationProperties.GetIsInAccessibleTree(image) == true && !string.IsNullOrEmpty(AutomationProperties.GetName(image)):
+                    // An icon that means something (an alert mark), read out by its accessibility name.
+                    Line(pad + $"[image: {AutomationProperties.GetName(image)}]");
+                    return;
                 case InputView input:
                     {
                         var ph = input.Placeholder;
@@ -530,11 +585,20 @@ namespace Xamarin.Forms.Platform.Android
                     return;
                 case WebView web:
                     Line(pad + $"[web page {(web.Source as UrlWebViewSource)?.Url ?? "(html)"}]");
+                    if (web.Source is HtmlWebViewSource html && !string.IsNullOrWhiteSpace(html.Html))
+                        Line(pad + "  " + System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(
+                            System.Text.RegularExpressions.Regex.Replace(html.Html, @"<(style|script)\b.*?</\1>|<[^>]*>", " ", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase), @"\s+", " ")).Trim());
                     return;
                 case ListView list:
-                    ShowItems(list, list.RealizedItems.Cast<Element>().ToList(), depth, ItemsOf(list.ItemsSource),
-                        (i, cell) => list.NotifyRowTapped(i, (Cell)cell), list.Header, list.Footer);
-                    return;
+                    {
+                        var cells = list.RealizedItems.Cast<Element>().ToList();
+                        ShowItems(list, cells, depth, ItemsOf(list.ItemsSource), (i, cell) => list.NotifyRowTapped(i, (Cell)cell), list.Header, list.Footer);
+                        // The screen shows every row: a row realised since the last look comes into view (on the UI thread's render).
+                        if (!finalRender)
+                            for (int i = 0; i < cells.Count; i++)
+                                if (appeared.TryAdd(cells[i], null)) list.NotifyItemAppearing(i);
+                        return;
+                    }
                 case CarouselView carousel:
                     {
                         var items = carousel.RealizedItems;
@@ -608,6 +672,16 @@ namespace Xamarin.Forms.Platform.Android
                 if (e is ItemsView || e is ListView) break;
             }
             return null;
+        }
+
+        static Action ClickOf(View view)
+        {
+            if (view.GetType().GetMethod("InvokeClick", System.Type.EmptyTypes) is System.Reflection.MethodInfo click)
+                return () => click.Invoke(view, null);
+            var tap = view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+            bool hasText(Element e) => e is Label || e is Button || e is InputView || e is Picker || e is Switch || e is CheckBox
+                                       || e is ItemsView || e is ListView || e is WebView || e.LogicalChildren.Any(hasText);
+            return tap != null && !hasText(view) ? () => tap.SendTapped(view) : null;
         }
 
         static Action SpanTap(Label label)

@@ -4,9 +4,10 @@ namespace LanveDor
     {
         Uninitialized,
         Initial,
-        Creation,
-        Verification,
         Challenge,
+        // SecureNavigationService's names for the states PinEntryPageViewModel handles as Initial and Challenge
+        Creation = Initial,
+        Verification = Challenge,
         CreatePin,
         ConfirmPin,
         PinCreated,

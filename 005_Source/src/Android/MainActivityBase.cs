@@ -6,6 +6,7 @@ using Android.Content.PM;
 using Android.OS;
 using FFImageLoading.Forms.Platform;
 using LanveDor.Common;
+using LanveDor.Services.Background;
 using LanveDor.Shortcuts;
 using Plugin.CurrentActivity;
 using Xamarin.Forms.Platform.Android;
@@ -22,7 +23,8 @@ namespace LanveDor.Droid
         /// <summary>Action of the message center's intents; their data is message:&lt;message id&gt;.</summary>
         public const string ViewRichPushMessageAction = "com.elnonix.VIEW_RICH_PUSH_MESSAGE";
 
-        /// <summary>Host of the app shortcuts' data, e.g. bramelix://shortcut/PayStubs (a <see cref="ShortcutKey"/>).</summary>
+        /// <summary>Host of the app shortcuts' data, e.g. bramelix://shortcut/PayStubs (a <see cref="ShortcutKey"/>), sent with the
+        /// splash activity's shortcut action ${applicationId}.shortcut.</summary>
         public const string ShortcutHost = "shortcut";
 
         public abstract IBrand Brand { get; }
@@ -41,6 +43,7 @@ namespace LanveDor.Droid
             var brand = Brand;
             brand.InitializeColors();
             LoadApplication(new App(brand, new AndroidInitializer(brand)));
+            Task.Run(App.CurrentApp.Resolve<IAssignmentBackgroundFetchService>().Fetch);
 
             HandleIntent(Intent);
         }
@@ -88,7 +91,7 @@ namespace LanveDor.Droid
                 else if (data != null && data.StartsWith(Brand.DeeplinkScheme + ":", StringComparison.OrdinalIgnoreCase))
                 {
                     var uri = new Uri(data);
-                    if (uri.Host == ShortcutHost)
+                    if (intent.Action == PackageName + "." + ShortcutHost)
                     {
                         if (Enum.TryParse<ShortcutKey>(uri.AbsolutePath.Trim('/'), true, out var key))
                         {

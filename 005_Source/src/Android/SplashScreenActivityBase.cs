@@ -18,6 +18,8 @@ namespace LanveDor.Droid
             base.OnCreate(savedInstanceState);
 
             var mainIntent = new Intent(this, GetMainActivityType());
+            mainIntent.SetAction(Intent?.Action);
+            mainIntent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop); // the running main activity takes it (OnNewIntent)
             mainIntent.SetData(Intent?.Data);
             if (Intent?.Extras != null)
             {

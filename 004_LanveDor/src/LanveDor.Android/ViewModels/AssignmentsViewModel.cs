@@ -101,7 +101,7 @@ namespace LanveDor.ViewModels
             await NavigationService.SafeNavigateAsync(
                 "JobDetailsPage",
                 navigationParameters,
-                null,
+                true,
                 true);
 
             var userId = Convert.ToString(UserProvider.CurrentUser.OaeUserId);

@@ -470,7 +470,7 @@ namespace LanveDor
             Observable.FromAsync(securityRepository.IsPinSet).Subscribe(isPinSet =>
               {
                   previousIsPinEnabled = isPinSet;
-                  IsPinEnabled = isPinSet;
+                  SetProperty(ref isPinEnabled, isPinSet, nameof(IsPinEnabled)); // the stored state, not a user's toggle
                   IsSecuritySectionVisible = UserProvider.CurrentUser?.LastFourSSN.IsNotEmpty() ?? false;
               });
         }

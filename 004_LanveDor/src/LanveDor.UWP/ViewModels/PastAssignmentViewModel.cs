@@ -37,7 +37,7 @@ namespace LanveDor.ViewModels
             };
 
             TrackSegmentAnalytics(Job);
-            await navigationService.SafeNavigateAsync("JobDetailsPage", parameters);
+            await navigationService.SafeNavigateAsync("JobDetailsPage", parameters, true);
         }
 
         public void TrackSegmentAnalytics(AssignedJobSummary jobSummary)

@@ -38,7 +38,7 @@ namespace LanveDor.Common
                     ? $"https://play.google.com/store/apps/details?id={AppId}"
                     : $"https://apps.apple.com/app/{AppId}"
             };
-            SolviTroConstants = new SolviTroConstants("mobile-data.cmp.example", $"{key}-android-domain", $"{key}-ios-domain", "en", "6.10.0", null, null, null);
+            SolviTroConstants = new SolviTroConstants("mobile-data.cmp.example", $"{key}-android-domain", $"{key}-ios-domain", "en", "202305.1.0", null, null, null);
         }
 
         /// <summary>The brand of that name and platform, made once by <paramref name="create"/>.</summary>

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 namespace LanveDor
 {
     /// <summary>
-    /// A titled entry of a form: the title above, the entry below; the entry shows red text while HasError is set.
+    /// A titled entry of a form: the title above, the entry below; the entry shows red text and an alert icon while HasError is set.
     /// </summary>
     public class ValidationEntry : StackLayout
     {
@@ -89,8 +89,15 @@ namespace LanveDor
                 Setters = { new Setter { Property = InputView.TextColorProperty, Value = Colors.Red } }
             });
 
+            // The app's field-error mark (as its other entries show it): an alert icon read out as "check your input".
+            var errorIcon = new Image { Source = "alert" };
+            errorIcon.SetBinding(IsVisibleProperty, new Binding(nameof(HasError), source: this));
+            AutomationProperties.SetName(errorIcon, Common.ResourceHelper.GetString("InputError"));
+            AutomationProperties.SetIsInAccessibleTree(errorIcon, true);
+
             Children.Add(TitleLabel);
             Children.Add(Entry);
+            Children.Add(errorIcon);
         }
     }
 }

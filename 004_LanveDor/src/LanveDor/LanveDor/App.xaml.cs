@@ -307,7 +307,7 @@ namespace LanveDor
                     {
                         Log.Debug($"Navigating to Login instead of deeplink with a pending notification {PendingNotificationId}");
                         await NavigationService.SafeNavigateAsync("app:///LoginPage",
-                            new NavigationParameters { { "IsUnauthenticatedPush", true } });
+                            new NavigationParameters { { "IsUnauthenticatedPush", true }, { "pageFromPush", target } });
                     }
                     else
                     {

@@ -9,6 +9,7 @@ using LanveDor.Services.Providers;
 using LanveDor.Services.Repositories;
 using LanveDor.Utils;
 using LanveDor.ViewModels;
+using Prism.Commands;
 using Prism.Navigation;
 
 namespace LanveDor
@@ -40,23 +41,23 @@ namespace LanveDor
             this.activityRepository = activityRepository;
             this.brand = brand;
 
-            CallUsCommand = new ThrottledCommand(CallUs);
-            CallComDataCommand = new ThrottledCommand(CallComData);
-            OtherFeedbackCommand = new ThrottledCommand(OtherFeedback);
-            AccessibilityStatementCommand = new ThrottledCommand(OpenAccessibilityStatement);
+            CallUsCommand = new DelegateCommand(() => CallUs());
+            CallComDataCommand = new DelegateCommand(() => CallComData());
+            OtherFeedbackCommand = new DelegateCommand(() => OtherFeedback());
+            AccessibilityStatementCommand = new DelegateCommand(() => OpenAccessibilityStatement());
 
             Title = GetString("ContactUs");
         }
 
         public override string Page => "Contact Us";
 
-        public ICommand CallUsCommand { get; }
+        public DelegateCommand CallUsCommand { get; }
 
-        public ICommand CallComDataCommand { get; }
+        public DelegateCommand CallComDataCommand { get; }
 
-        public ICommand OtherFeedbackCommand { get; }
+        public DelegateCommand OtherFeedbackCommand { get; }
 
-        public ICommand AccessibilityStatementCommand { get; }
+        public DelegateCommand AccessibilityStatementCommand { get; }
 
         public bool IsAccessibilityStatementAvailable => FeatureToggleRegistry.ContainsEnabled(Feature.ShowAccessibilityStatement);
 

@@ -61,6 +61,7 @@ namespace LanveDor
                 cell.IsSelectedChanged += OnReasonSelectedChanged;
                 return cell;
             }));
+            IsBusy = false;
         }
 
         /// <summary>

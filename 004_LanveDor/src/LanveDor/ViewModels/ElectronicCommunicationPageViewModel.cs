@@ -37,15 +37,21 @@ namespace LanveDor
         public bool IsOptedIntoElectronicCommunication
         {
             get => isOptedIntoElectronicCommunication;
-            set => SetProperty(ref isOptedIntoElectronicCommunication, value);
+            set
+            {
+                SetProperty(ref isOptedIntoElectronicCommunication, value);
+                IsDirty = true; // the switch's Toggled event comes before its binding sets this value
+                SaveCommand?.ChangeCanExecute();
+            }
         }
 
-        public override Task InitializeAsync(INavigationParameters parameters)
+        public override async Task InitializeAsync(INavigationParameters parameters)
         {
+            await base.InitializeAsync(parameters);
             originalValue = UserProvider.CurrentUser?.DesireElectronicCommunication;
             IsOptedIntoElectronicCommunication = originalValue ?? false;
             IsDirty = false;
-            return base.InitializeAsync(parameters);
+            IsBusy = false;
         }
 
         protected override bool CheckIsDirty()

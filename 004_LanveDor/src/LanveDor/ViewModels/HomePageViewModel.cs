@@ -969,7 +969,7 @@ namespace LanveDor
                 { "DemoModeLogin", ApplicationStateManager.IsInDemoMode }
             };
 
-            await NavigationService.SafeNavigateAsync("JobDetailsPage", parameters, false);
+            await NavigationService.SafeNavigateAsync("JobDetailsPage", parameters, true);
             string OaeUserId = Convert.ToString(UserProvider.CurrentUser.OaeUserId);
             SegmentAnalytics.INTERVIEW_DETAILS_VIEWED(OaeUserId);
         }

@@ -539,13 +539,16 @@ namespace LanveDor.ViewModels
                     _forwardingPage = DeeplinkHandler.RemoveRootSchema(_forwardingPage);
                 }
 
+                var forwardingNavigation = NavigationService;
                 if (!_forwardingPage.StartsWith("app:///", StringComparison.InvariantCultureIgnoreCase))
                 {
                     await NavigationService?.GoBackAsync(_forwardParameters, true, true);
+                    // the PIN page is closed: the relative page is reached from the main navigation page, as the menu does
+                    forwardingNavigation = App.MasterNavigation ?? NavigationService;
                 }
 
                 CleanPinParameters(out _forwardParameters);
-                await NavigationService?.NavigateAsync(_forwardingPage, _forwardParameters, false, true);
+                await forwardingNavigation?.NavigateAsync(_forwardingPage, _forwardParameters, false, true);
                 return false;
             }
 

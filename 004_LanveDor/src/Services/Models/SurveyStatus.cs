@@ -36,8 +36,8 @@ namespace LanveDor.Services.Models
 
         [EnumMember(Value = "Yes")] Yes,
         [EnumMember(Value = "No")] No,
-        [EnumMember(Value = "Yes")] ThumbsUp,
-        [EnumMember(Value = "No")] ThumbsDown,
+        ThumbsUp = Yes,
+        ThumbsDown = No,
 	}
 	
 	[JsonConverter(typeof(StringEnumConverter))]

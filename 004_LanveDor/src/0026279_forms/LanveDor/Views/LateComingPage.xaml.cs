@@ -172,7 +172,6 @@ namespace LanveDor
 
             var submitButton = new Button
             {
-                IsEnabled = false,
                 BackgroundColor = Color.Transparent,
                 TextColor = Colors.White,
                 Text = ProvideTranslation(new TranslateExtension { AllCaps = VisualDesign.IsAndroid, Text = "Submit" }),

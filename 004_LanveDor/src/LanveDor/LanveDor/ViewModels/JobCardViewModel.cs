@@ -170,7 +170,7 @@ namespace LanveDor
 			string firstDayString = firstDayStart.ToString(JobCardViewModel.DATE_FORMAT);
 
 			System.TimeSpan timeZoneOffset = DateTimeOffset.Now.Offset;
-			string timeZonePrefix = timeZoneOffset > System.TimeSpan.Zero ? "+" : "";
+			string timeZonePrefix = timeZoneOffset >= System.TimeSpan.Zero ? "+" : "";
 			string timeZone = timeZoneOffset.ToString("c");  // 'c' for HH':'mm 'where 'optional element = "(.)+(hours:minutes:seconds)"
 			timeZone = timeZone.Remove(timeZone.Length - 3);  // Remove seconds
 

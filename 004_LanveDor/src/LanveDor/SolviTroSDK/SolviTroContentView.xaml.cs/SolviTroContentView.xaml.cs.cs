@@ -1066,7 +1066,7 @@ namespace SolviTro
             {
                 String src = name + "." + sourceRootDir + "." + sourceHTMLDir + "." + file_name;
                 Stream dllResourceStream = assembly.GetManifestResourceStream(src);
-                if (dllResourceStream == null) continue; // the SDK's web files are not shipped with this build
+                if (dllResourceStream == null) { File.AppendAllText(Path.Combine(storageLocation, file_name), ""); continue; } // the SDK's web files are not shipped with this build: empty pages
                 String contents = "";
                 using (var reader = new StreamReader(dllResourceStream))
                 {

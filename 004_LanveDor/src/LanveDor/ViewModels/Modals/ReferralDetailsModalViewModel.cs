@@ -72,6 +72,19 @@ namespace LanveDor.ViewModels.Modals
             return base.InitializeAsync(parameters);
         }
 
+        /// <summary>
+        /// Closing deselects the card, so that the page behind does not show it again when it is navigated back to.
+        /// </summary>
+        protected override Task CloseModal()
+        {
+            if (ReferralOfferList != null)
+            {
+                ReferralOfferList.SelectedCard = null;
+            }
+
+            return base.CloseModal();
+        }
+
         private Task ShowQRCode()
         {
             return ModalService.PushModalPage<QRCodeModal>(new NavigationParameters { { "referralCode", ReferralCode } }, CurrentPage);

@@ -429,6 +429,9 @@ namespace LanveDor.ViewModels
                     Log.Error(ex);
                 }
 
+                // Refit hands what a handler threw (the refused refresh call's ApiException) wrapped in an ApiRequestException.
+                ex = (ex as ApiRequestException)?.InnerException as ApiException ?? ex;
+
                 if (ex is ApiException)
                 {
                     await HandleApiException(ex);

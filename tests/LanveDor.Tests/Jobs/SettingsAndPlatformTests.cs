@@ -1,0 +1,308 @@
+using System;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using LanveDor.Services;
+using LanveDor.Services.Background;
+using LanveDor.Services.Models;
+using LanveDor.Tests.Phone;
+using Newtonsoft.Json.Linq;
+using Xamarin.Forms.Platform.Android;
+
+namespace LanveDor.Tests.Jobs
+{
+    /// <summary>Issue 14: settings and support (jobs 37–44) and the platform jobs (deep links, shortcuts, push, consent banner,
+    /// background fetch, analytics, resume), on the phone against the server stand-in.</summary>
+    public class SettingsAndPlatformTests
+    {
+        static readonly TimeSpan Long = TimeSpan.FromSeconds(40);
+
+        // Signs in and waits for the home screen (its last card), closing the app-update alert if it shows.
+        static string Home(PhoneHarness phone)
+        {
+            phone.SignIn();
+            var screen = phone.WaitFor("(CLOSE)", Long);
+            return screen.Contains("New app update") ? phone.Execute("tap LATER") : screen;
+        }
+
+        static string Menu(PhoneHarness phone, string item)
+        {
+            phone.Execute("tap menu");
+            phone.Execute("tap " + item);
+            return phone.WaitFor("== " + item + " ==");
+        }
+
+        // Waits for the page, skipping the PIN offer that comes before the protected pages (pay stubs).
+        static void Lands(PhoneHarness phone, string page)
+        {
+            var screen = phone.Screen();
+            for (var end = DateTime.UtcNow + Long; !screen.Contains($"== {page} ==") && DateTime.UtcNow < end; screen = phone.Screen())
+                if (screen.Contains("Protect your info"))
+                    phone.Execute("tap SKIP");
+            Assert.Contains($"== {page} ==", screen);
+        }
+
+        static JObject User(PhoneHarness phone) => (JObject)phone.Store.Account("jane.doe")["user"];
+
+        [Fact]
+        public void CommunicationPreferencesAreSavedOnTheServer()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            var screen = Menu(phone, "Settings");
+            Assert.Contains("switch Job offers by text message: on", screen);
+            Assert.Contains("switch News and tips by e-mail: off", screen);
+            Assert.DoesNotContain("Crash", screen); // the test tools stay hidden (IsDebugOrStagingEnvironment is false)
+
+            phone.Execute("toggle News and tips by e-mail");
+            phone.Execute("tap SAVE");
+            phone.WaitFor("Your changes have been saved.");
+            Assert.True((bool)User(phone)["CommunicationPreferences"].Single(p => (int)p["Communication"] == 754440001)["Preference"]);
+        }
+
+        [Fact]
+        public void LanguageSwitchesToSpanishAndBack()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Assert.Contains("4:00 PM", phone.Screen());
+            foreach (var (language, time) in new[] { ("Spanish", "4:00 p"), ("English", "4:00 PM") })
+            {
+                Menu(phone, "Settings");
+                phone.Execute("tap " + language);
+                phone.WaitFor("The app will change language. Continue?");
+                phone.Execute("tap CONFIRM");
+                Assert.Contains("== Home ==", phone.WaitFor(time));
+            }
+        }
+
+        [Fact]
+        public void ElectronicCommunicationConsentIsSavedOnTheServer()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Menu(phone, "Settings");
+            var screen = phone.Execute("tap Electronic communication settings");
+            Assert.Contains("switch You have opted in to electronic communication.: on", screen);
+            Assert.Contains("(SAVE, disabled)", screen);
+
+            phone.Execute("toggle You have opted in to electronic communication.");
+            phone.Execute("tap SAVE");
+            phone.WaitFor("== Settings ==");
+            Assert.False((bool)User(phone)["DesireElectronicCommunication"]);
+        }
+
+        [Fact]
+        public void RemoveMyDataRequestReachesTheOptOutServiceAndAConfirmedRequestLogsOut()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Menu(phone, "Settings");
+            phone.Execute("tap Remove my data");
+            phone.Execute("tap Continue");
+            phone.Execute("tap Yes");
+            phone.WaitFor("Your request has been sent.");
+            var request = phone.Store.Data["optOutRequests"].Single(r => (string)r["userId"] == "CRM-10001");
+            Assert.Equal("requested", (string)request["status"]);
+            phone.Execute("tap OK");
+            Assert.DoesNotContain("(Remove my data)", Menu(phone, "Settings")); // a pending request hides it
+
+            phone.Execute("tap LOG OUT");
+            phone.SignIn("olivia.park", "Welcome3!");
+            phone.WaitFor("olivia.park@mail.example", Long);
+            phone.Execute("tap OK");
+            Assert.Contains("Welcome! Please sign in.", phone.WaitFor("Welcome! Please sign in."));
+        }
+
+        [Fact]
+        public void AboutTermsPrivacyAndOpenSourceCredits()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Menu(phone, "Settings");
+            Assert.Contains("[web page https://www.rendadex.example/about]", phone.Execute("tap About RendaDex"));
+            phone.Execute("tap OPEN SOURCE CREDITS");
+            Assert.Contains("- Xamarin.Forms", phone.WaitFor("https://github.com/PrismLibrary/Prism"));
+            phone.Execute("tap Close");
+            phone.Execute("tap button");
+            Assert.Contains("browser https://www.rendadex.example/terms-of-use", phone.Execute("tap Terms of use"));
+            Assert.Contains("browser https://www.rendadex.example/privacy-policy", phone.Execute("tap Privacy policy"));
+        }
+
+        [Fact]
+        public void ContactUsCallsAreRecordedAndTheAccessibilityStatementOffersTheEmail()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Menu(phone, "Contact us");
+            Assert.Contains("dial tel:", phone.Execute("tap Schedule by phone"));
+            Assert.Contains("Called RendaDex", ((JArray)phone.Store.Account("jane.doe")["activity"]).Last.ToString());
+            Assert.Contains("open mailto:support@rendadex.example", phone.Execute("tap Other feedback"));
+
+            Assert.Contains("== Accessibility Statement ==", phone.Execute("tap Accessibility Statement"));
+            Assert.Contains("open mailto:support@rendadex.example", phone.Execute("tap CONTACT US"));
+        }
+
+        [Theory]
+        [InlineData("RendaDex")]
+        [InlineData("BrameLix")]
+        public void DeepLinksOpenTheirPagesAlsoAfterSignIn(string brand)
+        {
+            using var phone = new PhoneHarness(brand);
+            var scheme = brand.ToLowerInvariant() + "://deeplink";
+            phone.WaitFor("Welcome! Please sign in.");
+            phone.Execute($"open {scheme}/myAvailability");
+            phone.WaitFor("Your session has expired.");
+            phone.Execute("tap OK");
+            phone.SignIn();
+            phone.WaitFor("== Availability ==", Long);
+
+            foreach (var (path, page) in new[] { ("/contact", "Contact us"), ("/resources", "Resources"), ("/payStubs", "My profile"),
+                         ("/notifications", "Notifications"), ("/raf", "Refer & Earn"), ("/home", "Home") })
+            {
+                phone.Execute($"open {scheme}{path}");
+                Lands(phone, page);
+            }
+
+            phone.Execute($"open {scheme}/nowhere");
+            Assert.Equal("InvalidDeeplinkPage", (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(CurrentPage)));
+        }
+
+        [Theory]
+        [InlineData("RendaDex")]
+        [InlineData("BrameLix")]
+        public void ShortcutsOpenTheirPages(string brand)
+        {
+            using var phone = new PhoneHarness(brand);
+            Home(phone);
+            foreach (var (key, page) in new[] { ("Settings", "Settings"), ("MyAvailability", "Availability"), ("Contact", "Contact us"),
+                         ("PayStubs", "My profile"), ("Notification", "Notifications") })
+            {
+                phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Deliver),
+                    "com.lanvedor." + brand.ToLowerInvariant() + ".shortcut", $"{brand.ToLowerInvariant()}://shortcut/{key}");
+                Lands(phone, page);
+            }
+        }
+
+        [Fact]
+        public void PushRegistersTheUserOpensMessagesAndShowsNewOffers()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Assert.Equal("10001", (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NamedUser)));
+
+            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Deliver), "com.elnonix.VIEW_RICH_PUSH_MESSAGE", "message:m-1");
+            phone.WaitFor("== Notifications ==");
+            phone.Execute("back");
+
+            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NewOffer), "J-2003", "New job offer", "Assembly Line Worker at Midwest Motors");
+            phone.WaitFor("Assembly Line Worker at Midwest Motors");
+
+            Menu(phone, "Settings");
+            phone.Execute("tap LOG OUT");
+            phone.WaitFor("Welcome! Please sign in.");
+            Assert.Equal("", (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NamedUser)));
+        }
+
+        [Fact]
+        public void ConsentBannerAcceptedIsUploadedAndNotShownAgain()
+        {
+            using var phone = new PhoneHarness();
+            Assert.Contains("banner.html]", Home(phone));
+            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(BannerCommand), "banner|accept");
+            var receipts = () => (JArray)phone.Store.Data["consentReceipts"];
+            for (var i = 0; i < 100 && (receipts()?.Count ?? 0) == 0; i++) System.Threading.Thread.Sleep(100);
+            Assert.Single(receipts());
+
+            phone.Restart();
+            Assert.DoesNotContain("banner.html", phone.WaitFor("(CLOSE)", Long));
+        }
+
+        [Fact]
+        public void AssignmentsAreFetchedInTheBackgroundWhenSignedIn()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            phone.Restart();
+            phone.WaitFor("(CLOSE)", Long);
+            var log = (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Logcat));
+            Assert.Contains("Fetch GetLiveAssignments FINISHED with success True", log);
+        }
+
+        [Fact]
+        public void AnalyticsReachTheirStandInsAndTheProfileCallIsAnswered()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            var sent = (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Analytics));
+            Assert.Contains("screen Home", sent);
+            Assert.Contains("track API Call", sent);
+            Assert.Contains("track Navigation Transition", sent);
+            Assert.Contains("identify  10001 {\"Total Logins\":2}", sent); // the profile's count (this sign-in counted by the server) plus one
+            Assert.Contains("firebase ", sent);
+        }
+
+        [Fact]
+        public void ResumeRefreshesTheUserAndTheCurrentPage()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            Assert.Contains("switch News and tips by e-mail: off", Menu(phone, "Settings"));
+            lock (phone.Store.Lock)
+                User(phone)["CommunicationPreferences"].Single(p => (int)p["Communication"] == 754440001)["Preference"] = true;
+
+            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(BackgroundAndReturn));
+            phone.WaitFor("switch News and tips by e-mail: on");
+        }
+
+        // ---- run inside the phone ----
+
+        static string CurrentPage() => Prism.Common.PageUtilities.GetCurrentPage(LanveDor.App.CurrentApp.MainPage).GetType().Name;
+
+        // The OS hands the app an intent (a tapped shortcut or notification).
+        static string Deliver(string action, string data) =>
+            PhoneScreen.Instance.Launch(() => ActivityThread.Deliver(new Intent(action, Android.Net.Uri.Parse(data))));
+
+        static string NamedUser() => ElnoNix.NETStandard.Airship.Instance.NamedUser ?? "";
+
+        // A new job offer arrives while the app is in front (the app's own notification service decides how to show it).
+        static string NewOffer(string jobId, string title, string text) => PhoneScreen.Instance.Launch(() =>
+            LanveDor.App.CurrentApp.Resolve<ILocalNotificationService>().Schedule(new InboxMessage
+            {
+                Title = title, Description = text, Deeplink = "/jobOfferDetails?jobOfferId=" + jobId, SentDate = DateTime.Now,
+            }));
+
+        // The banner's web page sends a command to the app, as its buttons do (https://otsdk/<command>).
+        static string BannerCommand(string command) => PhoneScreen.Instance.Launch(() =>
+        {
+            var banner = (Xamarin.Forms.WebView)typeof(SolviTro.SolviTroContentView)
+                .GetField("browser", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(Find<SolviTro.SolviTroContentView>(LanveDor.App.CurrentApp.MainPage));
+            banner.SendNavigating("https://otsdk/" + command);
+        });
+
+        static T Find<T>(Xamarin.Forms.Element root) where T : Xamarin.Forms.Element =>
+            root as T ?? root.LogicalChildren.Select(Find<T>).FirstOrDefault(e => e != null);
+
+        static string Logcat() { lock (Android.Util.Log.Entries) return string.Join("\n", Android.Util.Log.Entries); }
+
+        static string Analytics()
+        {
+            var segment = LanveDor.App.Analytics.Messages.ToList().Select(m =>
+                $"{m.Type} {m.Name} {m.UserId} {Newtonsoft.Json.JsonConvert.SerializeObject(m.Properties)}");
+            var firebase = Firebase.Analytics.FirebaseAnalytics.Events.ToList().Select(e => "firebase " + e.Name);
+            return string.Join("\n", segment.Concat(firebase));
+        }
+
+        // The user leaves the app (home button) and comes back to it (the launcher brings its task to the front).
+        static string BackgroundAndReturn()
+        {
+            PhoneScreen.Instance.Launch(() => ActivityThread.Foreground.MoveTaskToBack(true));
+            return PhoneScreen.Instance.Launch(() =>
+            {
+                var main = ActivityThread.Activities.Last();
+                ActivityThread.Deliver(new Intent(main, main.GetType()));
+            });
+        }
+    }
+}
