@@ -3,7 +3,6 @@ using System.Linq;
 using Android.App;
 using Android.Content;
 using LanveDor.Services;
-using LanveDor.Services.Background;
 using LanveDor.Services.Models;
 using LanveDor.Tests.Phone;
 using Newtonsoft.Json.Linq;
@@ -157,7 +156,7 @@ namespace LanveDor.Tests.Jobs
             phone.SignIn();
             phone.WaitFor("== Availability ==", Long);
 
-            foreach (var (path, page) in new[] { ("/contact", "Contact us"), ("/resources", "Resources"), ("/payStubs", "My profile"),
+            foreach (var (path, page) in new[] { ("/contact", "Contact us"), ("/resources", "Resources"), ("/payStubs", "Pay stubs"),
                          ("/notifications", "Notifications"), ("/raf", "Refer & Earn"), ("/home", "Home") })
             {
                 phone.Execute($"open {scheme}{path}");
@@ -176,7 +175,7 @@ namespace LanveDor.Tests.Jobs
             using var phone = new PhoneHarness(brand);
             Home(phone);
             foreach (var (key, page) in new[] { ("Settings", "Settings"), ("MyAvailability", "Availability"), ("Contact", "Contact us"),
-                         ("PayStubs", "My profile"), ("Notification", "Notifications") })
+                         ("PayStubs", "Pay stubs"), ("Notification", "Notifications") })
             {
                 phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Deliver),
                     "com.lanvedor." + brand.ToLowerInvariant() + ".shortcut", $"{brand.ToLowerInvariant()}://shortcut/{key}");
