@@ -37,7 +37,6 @@ public partial class Program
         ActivityThread.PackageName = "com.lanvedor." + brand.ToLowerInvariant();
         Xamarin.Essentials.AppInfo.Name = app.GetTypes().Select(t => t.GetCustomAttribute<ActivityAttribute>()?.Label).FirstOrDefault(l => l != null) ?? brand;
         Xamarin.Essentials.AppInfo.PackageName = ActivityThread.PackageName;
-        Xamarin.Essentials.AppInfo.VersionString = app.GetName().Version.ToString(3);
 
         return PhoneScreen.Instance.Launch(() =>
         {

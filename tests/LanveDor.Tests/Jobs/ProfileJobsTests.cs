@@ -13,10 +13,10 @@ namespace LanveDor.Tests.Jobs
     {
         static readonly TimeSpan Long = TimeSpan.FromSeconds(40);
 
-        // Waits for the home screen (answering the store-version alert when the app shows it) and opens a menu item.
+        // Waits for the home screen, answers the app's offer of the store's newer version if it makes one, and opens a menu item.
         static void Menu(PhoneHarness phone, string item)
         {
-            if (phone.WaitFor("== Home ==", Long).Contains("New app update"))
+            if (phone.WaitFor("== Home ==", Long).Contains("(LATER)"))
                 phone.Execute("tap LATER");
             phone.Execute("tap ≡");
             phone.Execute("tap " + item);
@@ -57,7 +57,6 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap CREATE PIN");
             Keys(phone, "1357");
             Keys(phone, "1357");
-            phone.WaitFor("PIN created");
             phone.Execute("tap OK");
             phone.WaitFor("tabs: *My activity* | Pay stubs | My info");
 

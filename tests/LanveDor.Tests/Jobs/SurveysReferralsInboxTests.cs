@@ -116,6 +116,7 @@ namespace LanveDor.Tests.Jobs
             using var phone = new PhoneHarness();
             phone.SignIn("appdemo", "appdemo");
             phone.WaitFor("You are in demo mode.", Long);
+            if (phone.Screen().Contains("(LATER)")) phone.Execute("tap LATER");
             phone.Execute("tap OK");
             phone.RunInPhone(typeof(SurveysReferralsInboxTests), nameof(LocalMessage), "Tell us about your job", "/survey?id=fcc07afa-ea52-e811-9429-0050569225f2");
             phone.Execute("tap Notifications");
