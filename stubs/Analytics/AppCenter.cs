@@ -1,4 +1,5 @@
-// Stand-in for Microsoft.AppCenter and .Crashes: keeps the user id and the errors the app reports (Crashes.Errors, for the tests).
+// Stand-in for Microsoft.AppCenter and .Crashes: keeps the user id and the errors the app reports (Crashes.Errors, for the tests)
+// and writes each call, one line, to logcat (tags AppCenter, AppCenterCrashes) as the SDK's debug logging does.
 using System;
 using System.Collections.Generic;
 
@@ -12,6 +13,7 @@ namespace Microsoft.AppCenter.Crashes
         {
             lock (Errors)
                 Errors.Add(exception);
+            Android.Util.Log.Debug("AppCenterCrashes", $"TrackError {exception.GetType().Name}: {exception.Message}".Replace('\n', ' '));
         }
     }
 }
@@ -22,6 +24,10 @@ namespace Microsoft.AppCenter
     {
         public static string UserId { get; private set; }
 
-        public static void SetUserId(string userId) => UserId = userId;
+        public static void SetUserId(string userId)
+        {
+            UserId = userId;
+            Android.Util.Log.Debug("AppCenter", "SetUserId " + userId);
+        }
     }
 }

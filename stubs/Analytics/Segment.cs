@@ -1,6 +1,8 @@
 // Stand-in for Segment's analytics-csharp (Segment.Analytics) and its Compat layer: keeps every call it is sent, in order, in
-// Analytics.Messages (for the tests); nothing leaves the phone.
+// Analytics.Messages (for the tests) and writes it, one line, to logcat (tag Segment) as the SDK's debug logging does; nothing
+// leaves the phone.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Segment
 {
@@ -65,7 +67,11 @@ namespace Segment.Analytics
         {
             lock (Messages)
                 Messages.Add(new Message { Type = type, Name = name, UserId = UserId, Properties = properties });
+            Android.Util.Log.Debug("Segment", $"{type} {name} userId={UserId} {Format(properties)}".Replace('\n', ' '));
         }
+
+        static string Format(Properties properties) =>
+            "{" + string.Join(", ", (properties ?? new Properties()).Select(p => $"{p.Key}={(p.Value is Properties inner ? Format(inner) : p.Value)}")) + "}";
 
         public void Track(string name, Properties properties) => Keep("track", name, properties);
 

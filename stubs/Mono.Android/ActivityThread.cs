@@ -1,7 +1,8 @@
 // Stands in for Android's activity manager and main thread (android.app.ActivityThread, the app's task and back stack):
 // it creates the [Application], starts activities (explicit intents, or implicit ones matched against the installed app's
 // [IntentFilter]s, honouring LaunchMode/NoHistory/ClearTop), walks them through their lifecycle, and reports what the app asks
-// the OS to open to Application.OsRequests. The host (examples/Phone, tests) drives it; work it queues runs on the UI thread.
+// the OS to open to Application.OsRequests. The host (examples/Phone, tests) drives it as the launcher's icon, the Home and
+// back buttons and the OS handing an intent do; work it queues runs on the UI thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +20,7 @@ namespace Android.App
         static readonly Queue<Action> queue = new Queue<Action>();
         static readonly List<Activity> stack = new List<Activity>();
         static readonly List<Assembly> installed = new List<Assembly>();
+        static Type launcher;
 
         /// <summary>The application id of the installed app (Context.PackageName, ${applicationId} in intent filters).</summary>
         public static string PackageName { get; set; } = "com.lanvedor";
@@ -64,12 +66,30 @@ namespace Android.App
             return app;
         }
 
-        /// <summary>The launcher starts <paramref name="activityType"/> (the app's MainLauncher activity) with <paramref name="intent"/>.</summary>
+        /// <summary>The launcher starts <paramref name="activityType"/> (the app's MainLauncher activity) with <paramref name="intent"/>;
+        /// when the app's task still has activities it comes to the front instead (its top one restarts, starts and resumes).</summary>
         public static void Launch(Type activityType, Intent intent)
         {
             Install(activityType.Assembly);
+            launcher = activityType;
             intent.ComponentType = activityType;
-            Post(() => Start(intent));
+            Post(() =>
+            {
+                if (stack.Count == 0) { Start(intent); return; }
+                var top = stack[stack.Count - 1];
+                if (!top.IsStarted) top.PerformRestart();
+                top.PerformResume();
+            });
+            RunPending();
+        }
+
+        /// <summary>The user taps the app's icon in the launcher (after the first Launch).</summary>
+        public static void Launch() => Launch(launcher, new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher));
+
+        /// <summary>The Home button: the app's task goes to the back (its activities pause and stop).</summary>
+        public static void HomePressed()
+        {
+            MoveTaskToBack();
             RunPending();
         }
 

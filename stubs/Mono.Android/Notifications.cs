@@ -1,5 +1,6 @@
 // Stands in for Android's notifications (android.app.NotificationManager, NotificationChannel, AndroidX NotificationCompat.Builder
-// and NotificationManagerCompat): a posted notification is reported in Application.OsRequests and kept in NotificationManager.Posted.
+// and NotificationManagerCompat): a posted notification is reported in Application.OsRequests and kept in NotificationManager.Posted,
+// which the phone shows as the notification shade; Tap does what a user's tap on one does.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -48,6 +49,15 @@ namespace Android.App
         {
             lock (Posted) Posted[id] = notification;
             Application.Report($"notification \"{notification.Title}\": {notification.Text}");
+        }
+
+        /// <summary>The user taps notification <paramref name="id"/> in the shade: its content intent is sent, and an auto-cancel one goes away.</summary>
+        public static void Tap(int id)
+        {
+            Notification n;
+            lock (Posted) if (!Posted.TryGetValue(id, out n)) return;
+            if (n.AutoCancel) Instance.Cancel(id);
+            n.ContentIntent?.Send();
         }
 
         public void Notify(string tag, int id, Notification notification) => Notify(id, notification);

@@ -95,7 +95,7 @@ namespace Android.Util
         public AndroidRuntimeException() { }
     }
 
-    /// <summary>Logcat: the lines are kept (Entries), as "P/tag: message", and appended to the file $LANVEDOR_LOGCAT if set.</summary>
+    /// <summary>Logcat: the lines are kept (Entries), as "P/tag: message", and appended to the file $LANVEDOR_LOGCAT if set (its folder made if missing).</summary>
     public static class Log
     {
         public static readonly List<string> Entries = new List<string>();
@@ -106,7 +106,11 @@ namespace Android.Util
             lock (Entries)
             {
                 Entries.Add($"{priority}/{tag}: {msg}");
-                if (!string.IsNullOrEmpty(logcat)) System.IO.File.AppendAllText(logcat, $"{priority}/{tag}: {msg}\n");
+                if (!string.IsNullOrEmpty(logcat))
+                {
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(logcat)));
+                    System.IO.File.AppendAllText(logcat, $"{priority}/{tag}: {msg}\n");
+                }
             }
             return msg?.Length ?? 0;
         }

@@ -41,8 +41,8 @@ namespace Server
             return copy;
         }
 
-        static JObject Find(Call c, string id) =>
-            c.Account["interviews"].OfType<JObject>().FirstOrDefault(i => string.Equals((string)i["Id"], id, StringComparison.OrdinalIgnoreCase) && IsOpen(i));
+        static JObject Find(Call c, string id, bool cancelledToo = false) =>
+            c.Account["interviews"].OfType<JObject>().FirstOrDefault(i => string.Equals((string)i["Id"], id, StringComparison.OrdinalIgnoreCase) && (cancelledToo || IsOpen(i)));
 
         static Reply Interviews(Call c)
         {
@@ -53,9 +53,10 @@ namespace Server
             return Reply.Ok(new JObject { ["Interviews"] = new JArray(list.Select(InterviewOut)), ["Success"] = true, ["Message"] = null });
         }
 
+        // A cancelled interview keeps its details: the app reloads them on its way back after a call-off.
         static Reply InterviewDetails(Call c)
         {
-            var interview = Find(c, c.Query("id"));
+            var interview = Find(c, c.Query("id"), true);
             return interview == null ? Reply.Error(404, 0, "No interview " + c.Query("id")) : Reply.Ok(InterviewOut(interview));
         }
 

@@ -2,7 +2,7 @@
 // (ListView with cells, CollectionView, CarouselView). Item views realise their items through the item template:
 // ListView.RealizedItems (cells), ItemsView.RealizedItems (views), each with BindingContext = item and in LogicalChildren.
 // Platform hooks a host calls for user input: Button.SendClicked, ImageButton.SendClicked, Entry.SendCompleted,
-// ListView.NotifyRowTapped, SelectableItemsView.SelectedItem, Picker.SelectedIndex, Switch.IsToggled, WebView.SendNavigating.
+// ListView.NotifyRowTapped, SelectableItemsView.SelectedItem, Picker.SelectedIndex, Switch.IsToggled, WebView.SendNavigating / ShownUrl.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -503,6 +503,8 @@ namespace Xamarin.Forms
         public WebViewSource Source { get => (WebViewSource)GetValue(SourceProperty); set => SetValue(SourceProperty, value); }
         public bool CanGoBack => _history.Count > 1;
         public bool CanGoForward => false;
+        /// <summary>Platform hook: the address of the page shown (the last one navigated to), null before any.</summary>
+        public string ShownUrl => _history.LastOrDefault();
         public event EventHandler<WebNavigatingEventArgs> Navigating;
         public event EventHandler<WebNavigatedEventArgs> Navigated;
         /// <summary>Scripts handed to EvaluateJavaScriptAsync, oldest first.</summary>

@@ -169,8 +169,13 @@ namespace Xamarin.Forms
             return args.Result.Task;
         }
 
-        /// <summary>Platform hook for a size change (no layout engine: only when a host calls VisualElement.Layout).</summary>
-        protected override void OnSizeAllocated(double width, double height) => base.OnSizeAllocated(width, height);
+        /// <summary>Platform hook for a size change (no layout engine: only when a host calls VisualElement.Layout). As Forms'
+        /// Page.LayoutChildren, the page's child pages (navigation stack, tabs, flyout and detail) get its size; views are not laid out.</summary>
+        protected override void OnSizeAllocated(double width, double height)
+        {
+            base.OnSizeAllocated(width, height);
+            foreach (var child in LogicalChildren.OfType<Page>().ToList()) child.Layout(new Rectangle(0, 0, width, height));
+        }
     }
 
     public interface IPageController { }
@@ -511,8 +516,10 @@ namespace Xamarin.Forms
     public class MenuItem : Element
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(MenuItem));
-        public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(MenuItem));
-        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(MenuItem));
+        public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(MenuItem),
+            propertyChanged: (b, o, n) => ((MenuItem)b).OnCommandChanged((ICommand)o, (ICommand)n));
+        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(MenuItem),
+            propertyChanged: (b, o, n) => ((MenuItem)b).OnCanExecuteChanged(b, EventArgs.Empty));
         public static readonly BindableProperty IconImageSourceProperty = BindableProperty.Create(nameof(IconImageSource), typeof(ImageSource), typeof(MenuItem));
         public static readonly BindableProperty IsDestructiveProperty = BindableProperty.Create(nameof(IsDestructive), typeof(bool), typeof(MenuItem), false);
         public static readonly BindableProperty IsEnabledProperty = BindableProperty.Create(nameof(IsEnabled), typeof(bool), typeof(MenuItem), true);
@@ -524,6 +531,15 @@ namespace Xamarin.Forms
         public bool IsDestructive { get => (bool)GetValue(IsDestructiveProperty); set => SetValue(IsDestructiveProperty, value); }
         public bool IsEnabled { get => (bool)GetValue(IsEnabledProperty); set => SetValue(IsEnabledProperty, value); }
         public event EventHandler Clicked;
+
+        // As Forms does: the command's CanExecute sets IsEnabled (its binding kept).
+        void OnCommandChanged(ICommand o, ICommand n)
+        {
+            if (o != null) o.CanExecuteChanged -= OnCanExecuteChanged;
+            if (n != null) n.CanExecuteChanged += OnCanExecuteChanged;
+            OnCanExecuteChanged(this, EventArgs.Empty);
+        }
+        void OnCanExecuteChanged(object sender, EventArgs e) => SetLocal(IsEnabledProperty, Command?.CanExecute(CommandParameter) ?? true, fromBinding: true);
 
         /// <summary>Platform hook: the user chose this item.</summary>
         public void Activate()

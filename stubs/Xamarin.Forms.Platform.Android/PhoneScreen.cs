@@ -1,11 +1,14 @@
 // Stands in for the Android screen Xamarin.Forms draws on: PhoneScreen prints the shown page as text and carries out a
-// user's commands (tap, type, pick, toggle, back, open <uri>, screen) on the one UI thread, then lets the app settle.
+// user's commands (tap, type, pick, toggle, back, open <uri>, intent, home, launch, screen) on the one UI thread, then lets the
+// app settle; it also shows the notification shade. Each page it shows gets the screen's size (no layout of the views in it).
 // Tests use Execute(command) / Screen(); examples/Phone hands it standard input through Run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xamarin.Forms.Internals;
 using AActivity = global::Android.App.Activity;
@@ -109,8 +112,15 @@ namespace Xamarin.Forms.Platform.Android
             {
                 Guard(action);
                 Settle();
-                // The app's renderers for what is now shown are made here, on the UI thread; what they start settles too.
-                Guard(() => Render(null, false));
+                // The app's renderers for what is now shown are made here, on the UI thread; what they start settles too. A page
+                // laid out for the first time settles longer: what the app starts then may wait for the first paint (BasePage: 200 ms).
+                for (int round = 0; round < 3; round++)
+                {
+                    Guard(() => Render(null, false));
+                    if (!laidOut) break;
+                    laidOut = false;
+                    Settle(QuietTime + TimeSpan.FromMilliseconds(200));
+                }
                 if (UiThread.PendingCount > 0) Settle();
             }
             finally { SynchronizationContext.SetSynchronizationContext(previous); }
@@ -128,8 +138,8 @@ namespace Xamarin.Forms.Platform.Android
             lock (crashes) crashes.Add($"{e.GetType().Name}: {e.Message}");
         }
 
-        // Pumps the UI queue until it has stayed empty, with no async void command running, for QuietTime (or SettleTimeout passes).
-        void Settle()
+        // Pumps the UI queue until it has stayed empty, with no async void command running, for quietTime (default QuietTime), or SettleTimeout passes.
+        void Settle(TimeSpan? quietTime = null)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             var quietSince = TimeSpan.Zero;
@@ -140,7 +150,7 @@ namespace Xamarin.Forms.Platform.Android
                 catch (Exception e) { Crash(e); ran = 1; }
                 // An async command that awaits the user's answer to a dialog is settled.
                 if (ran > 0 || ui.Running > 0 && TopDialog() == null) quietSince = clock.Elapsed;
-                else if (clock.Elapsed - quietSince >= QuietTime) return;
+                else if (clock.Elapsed - quietSince >= (quietTime ?? QuietTime)) return;
                 if (ran == 0) Thread.Sleep(5);
             }
         }
@@ -178,7 +188,10 @@ namespace Xamarin.Forms.Platform.Android
                 case "type": return Input(arg, t => t.Kind == "entry", (t, rest) => t.Set(rest));
                 case "pick": return Input(arg, t => t.Kind == "picker", (t, rest) => t.Set(rest));
                 case "toggle": return Input(arg + " ", t => t.Kind == "switch", (t, rest) => t.Set(null));
-                default: return $"unknown command \"{verb}\" (tap, type, pick, toggle, back, open, screen, quit)";
+                case "intent": return Intent(arg);
+                case "home": AActivityThread.HomePressed(); return null;
+                case "launch": AActivityThread.Launch(); return null;
+                default: return $"unknown command \"{verb}\" (tap, type, pick, toggle, back, open, intent, home, launch, screen, quit)";
             }
         }
 
@@ -207,6 +220,15 @@ namespace Xamarin.Forms.Platform.Android
             var intent = new AIntent(AIntent.ActionView, global::Android.Net.Uri.Parse(uri));
             intent.AddCategory(AIntent.CategoryBrowsable);
             AActivityThread.Deliver(intent);
+            return null;
+        }
+
+        // "intent <action> [<data>]", as "am start -a <action> -d <data>": the OS hands it to the activity whose filter takes it.
+        string Intent(string arg)
+        {
+            var parts = arg.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return "which intent? (intent <action> <data>)";
+            AActivityThread.Deliver(new AIntent(parts[0], parts.Length > 1 ? global::Android.Net.Uri.Parse(parts[1]) : null));
             return null;
         }
 
@@ -300,7 +322,7 @@ namespace Xamarin.Forms.Platform.Android
 
         StringBuilder sb;
         List<Element> shownRoots = new List<Element>();
-        bool collect, finalRender;
+        bool collect, finalRender, laidOut;
         string lastLabel;
         readonly System.Runtime.CompilerServices.ConditionalWeakTable<Element, object> appeared = new System.Runtime.CompilerServices.ConditionalWeakTable<Element, object>();
 
@@ -329,11 +351,22 @@ namespace Xamarin.Forms.Platform.Android
                     collect = dialog == null && timeDialog == null && popup == popups.Last();
                     Line("--- popup ---");
                     shownRoots.Add(popup);
+                    LayOut(popup);
                     Visit(popup is ContentPage cp ? cp.Content : popup, 0);
                 }
                 collect = true;
                 if (dialog != null) ShowDialog(dialog);
                 else if (timeDialog != null) ShowTimeDialog(timeDialog);
+            }
+
+            // The notification shade: what the app posted, each tapped by its title.
+            List<KeyValuePair<int, global::Android.App.Notification>> posted;
+            lock (global::Android.App.NotificationManager.Posted) posted = global::Android.App.NotificationManager.Posted.ToList();
+            if (posted.Count > 0) Line("--- notifications ---");
+            foreach (var (id, n) in posted)
+            {
+                Line($"<{n.Title}> {n.Text}");
+                Add("notification", null, n.Title).Tap = () => global::Android.App.NotificationManager.Tap(id);
             }
 
             if (!final) return null;
@@ -376,6 +409,7 @@ namespace Xamarin.Forms.Platform.Android
                   : null;
             }
             var shown = chain.Last();
+            foreach (var p in chain) LayOut(p);
             var flyout = chain.OfType<FlyoutPage>().LastOrDefault();
             var nav = chain.OfType<NavigationPage>().LastOrDefault();
             bool hasBar = nav == null || NavigationPage.GetHasNavigationBar(shown);
@@ -395,7 +429,7 @@ namespace Xamarin.Forms.Platform.Android
             var tools = chain.SelectMany(p => p.ToolbarItems).Where(t => !string.IsNullOrEmpty(ToolText(t))).ToList();
             foreach (var tool in tools)
             {
-                head.Append("  [").Append(ToolText(tool)).Append(']');
+                head.Append("  [").Append(ToolText(tool)).Append(tool.IsEnabled ? "" : ", disabled").Append(']');
                 var t = Add("toolbar", tool, ToolText(tool), tool.AutomationId);
                 t.Enabled = tool.IsEnabled;
                 t.Tap = tool.Activate;
@@ -417,11 +451,23 @@ namespace Xamarin.Forms.Platform.Android
             {
                 Line("--- menu ---");
                 shown = flyout.Flyout;
+                LayOut(shown);
             }
             if (shown == null) return;
             shownRoots.Add(shown);
             if (shown.IsBusy) Line("(busy…)");
             Visit(shown, 0);
+        }
+
+        // Android lays out what comes on the screen: a page gets the screen's size (in dp) once, so OnSizeAllocated runs. Only
+        // on the UI thread's render; the layout of the views inside a page is not done.
+        void LayOut(Page page)
+        {
+            var m = global::Android.Content.Res.Resources.System.DisplayMetrics;
+            var screen = new Rectangle(0, 0, m.WidthPixels / m.Density, m.HeightPixels / m.Density);
+            if (finalRender || page == null || page.Bounds == screen) return;
+            page.Layout(screen);
+            laidOut = true;
         }
 
         void ShowDialog(object dialog)
@@ -511,7 +557,9 @@ namespace Xamarin.Forms.Platform.Android
                 case Button button:
                     {
                         var text = button.Text;
-                        if (string.IsNullOrEmpty(text)) text = button.AutomationId ?? "button";
+                        // A button with no text (an icon) is read out by its accessibility name.
+                        if (string.IsNullOrEmpty(text))
+                            text = new[] { AutomationProperties.GetName(button), button.AutomationId }.FirstOrDefault(n => !string.IsNullOrEmpty(n)) ?? "button";
                         Line(pad + $"({text}{(button.IsEnabled && button.CanExecute ? "" : ", disabled")})");
                         var t = Add("button", button, text, button.AutomationId);
                         t.Enabled = button.IsEnabled && button.CanExecute;
@@ -521,8 +569,10 @@ namespace Xamarin.Forms.Platform.Android
                 case ImageButton ib:
                     {
                         var name = ib.AutomationId ?? AutomationProperties.GetName(ib) ?? "image button";
-                        Line(pad + $"({name})");
+                        var enabled = ib.IsEnabled && (ib.Command?.CanExecute(ib.CommandParameter) ?? true);
+                        Line(pad + $"({name}{(enabled ? "" : ", disabled")})");
                         var t = Add("button", ib, name);
+                        t.Enabled = enabled;
                         t.Tap = ib.SendClicked;
                         return;
                     }
@@ -584,11 +634,15 @@ namespace Xamarin.Forms.Platform.Android
                     if (ai.IsRunning) Line(pad + "(loading…)");
                     return;
                 case WebView web:
-                    Line(pad + $"[web page {(web.Source as UrlWebViewSource)?.Url ?? "(html)"}]");
-                    if (web.Source is HtmlWebViewSource html && !string.IsNullOrWhiteSpace(html.Html))
-                        Line(pad + "  " + System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(
-                            System.Text.RegularExpressions.Regex.Replace(html.Html, @"<(style|script)\b.*?</\1>|<[^>]*>", " ", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase), @"\s+", " ")).Trim());
-                    return;
+                    {
+                        // The page shown; a local (file:) page is read from its file, as the web view loads it.
+                        var url = web.Source is HtmlWebViewSource ? null : web.ShownUrl ?? (web.Source as UrlWebViewSource)?.Url;
+                        Line(pad + $"[web page {url ?? "(html)"}]");
+                        var file = url != null && url.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? "/" + url.Substring(5).TrimStart('/') : null;
+                        var html = (web.Source as HtmlWebViewSource)?.Html ?? (System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file) : null);
+                        if (!string.IsNullOrWhiteSpace(html)) Line(pad + "  " + PageText(web, html, file != null ? url : null));
+                        return;
+                    }
                 case ListView list:
                     {
                         var cells = list.RealizedItems.Cast<Element>().ToList();
@@ -692,6 +746,26 @@ namespace Xamarin.Forms.Platform.Android
             return () => tap.SendTapped(label);
         }
 
+        // A web page's text. On a local page each link (<a href>) shows as a tappable <text>: a tap navigates the web view as a tap
+        // in the page does (Navigating with the link's address, then the page unless a handler cancelled).
+        string PageText(WebView web, string html, string localUrl)
+        {
+            const RegexOptions o = RegexOptions.Singleline | RegexOptions.IgnoreCase;
+            static string Text(string h) => WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(h, @"<(head|style|script)\b.*?</\1>|<[^>]*>", " ", o), @"\s+", " ")).Trim();
+            if (localUrl == null) return Text(html);
+            var links = new List<string>();
+            html = Regex.Replace(html, @"<a\b[^>]*?\bhref\s*=\s*[""']([^""']*)[""'][^>]*>(.*?)</a>", m =>
+            {
+                var href = WebUtility.HtmlDecode(m.Groups[1].Value);
+                var target = href.Contains(':') ? href : localUrl.Substring(0, localUrl.LastIndexOf('/') + 1) + href;
+                links.Add(Text(m.Groups[2].Value));
+                Add("label", web, links.Last()).Tap = () => { if (web.SendNavigating(target)) web.SendNavigated(target); };
+                return $" \u0001{links.Count - 1}\u0002 ";
+            }, o);
+            return Regex.Replace(Text(html), "\u0001(\\d+)\u0002", m => $"<{links[int.Parse(m.Groups[1].Value)]}>");
+        }
+
+        // As a user types: focus the entry, enter the text, then leave it with the keyboard's action key (Completed, then unfocus).
         void Type(InputView input, string text)
         {
             foreach (var other in targets.Where(t => t.Kind == "entry" && t.Element != input).Select(t => t.Element).OfType<VisualElement>())
@@ -700,6 +774,9 @@ namespace Xamarin.Forms.Platform.Android
             // Typed into the native text box when there is one (its listeners, e.g. a phone mask, see the typing), else into the entry.
             if (Renderers.GetNativeView(input) is global::Android.Widget.EditText edit) edit.Text = text;
             else input.Text = text;
+            (input as Entry)?.SendCompleted();
+            input.Unfocus();
+            (input as Editor)?.SendCompleted(); // an editor completes when it loses focus
         }
     }
 }

@@ -22,8 +22,8 @@ namespace LanveDor.Tests.Jobs
         static string OpenInterviewCard(PhoneHarness phone)
         {
             phone.SignIn();
-            phone.WaitFor("(VIEWCARDDETAILS)", Long);
-            phone.Execute("tap VIEWCARDDETAILS");
+            phone.WaitFor("(VIEW DETAILS)", Long);
+            phone.Execute("tap VIEW DETAILS");
             return phone.WaitFor("(Cancel interview)");
         }
 
@@ -65,8 +65,13 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap 1:30 pm");
             phone.Execute("tap Schedule");
 
-            screen = phone.WaitFor("PHONE INTERVIEW");
+            // The booking's confirmation (the number and the time window), closed by back onto the details.
+            screen = phone.WaitFor("We will call you at (555) 123-4567 between 1:30pm and 2:30pm on ");
             Assert.Contains("1:30 PM - 2:00 PM", screen);
+            phone.Execute("back");
+            for (var end = DateTime.UtcNow + Long; (screen = phone.Screen()).Contains("between 1:30pm") && DateTime.UtcNow < end;) { }
+            Assert.DoesNotContain("between 1:30pm and 2:30pm", screen);
+            Assert.Contains("PHONE INTERVIEW", screen);
             var jane = Jane(phone);
             var booked = jane["interviews"].Single(i => (string)i["Title"] == "Phone interview");
             Assert.Equal(DateTime.Today.AddDays(1).AddHours(13).AddMinutes(30), (DateTime)booked["InterviewDate"]);
@@ -86,6 +91,11 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("4:00 PM - 4:30 PM", screen);
             Assert.Contains("We will call you at 5551234567.", screen);
 
+            // A phone interview's actions: call the office, not coming (cancel or reschedule), update the number.
+            phone.Execute("tap Call");
+            Assert.Contains("dial tel:8005550100", phone.Execute("tap RendaDex — 8005550100"));
+            Assert.Contains("(Cancel and reschedule)", phone.Execute("tap Not coming"));
+            phone.Execute("back");
             phone.Execute("tap Update your number?");
             phone.Execute("type Phone number 2175550123");
             phone.Execute("tap Update number");
@@ -128,9 +138,10 @@ namespace LanveDor.Tests.Jobs
             phone.WaitFor("More than 15 minutes");
             phone.Execute("tap More than 15 minutes");
             phone.Execute("tap SUBMIT");
-            phone.WaitFor("(YES)");
+            phone.WaitFor("Do you want to cancel your interview?");
             phone.Execute("tap YES");
             phone.WaitFor("Your interview has been cancelled.");
+            Assert.DoesNotContain("Interview not found", phone.Execute("tap OK"));   // the details of the cancelled interview reload
             var interview = Interview(phone, i => true);
             Assert.Equal("cancelled", (string)interview["State"]);
             Assert.Equal("notcoming", (string)interview["Reports"].Last()["Type"]);
@@ -159,7 +170,7 @@ namespace LanveDor.Tests.Jobs
 
             phone.Execute("tap Close");
             phone.WaitFor("10:00 AM");
-            phone.Execute("tap VIEWCARDDETAILS");
+            phone.Execute("tap VIEW DETAILS");
             phone.WaitFor("(Cancel interview)");
             phone.Execute("tap Cancel interview");
             phone.WaitFor("I am no longer looking for work");

@@ -139,7 +139,10 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("Springfield IL, 62701", info);
             Assert.Contains("<Corner Market>", info);
 
+            // An emptied required field is marked.
             phone.Execute("tap Edit");
+            Assert.Contains("[First name: ]\n[image: Please check your input.]", phone.Execute("type First name "));
+            phone.Execute("type First name Jane");
             phone.Execute("type City Shelbyville");
             phone.Execute("tap Save");
             Assert.Contains("Shelbyville IL, 62701", phone.WaitFor("(Edit)"));
@@ -160,25 +163,29 @@ namespace LanveDor.Tests.Jobs
             using var phone = new PhoneHarness();
             phone.SignIn();
             Menu(phone, "Availability");
-            var page = phone.WaitFor("switch Saturday: off");
+            var page = phone.WaitFor("switch Sunday: off");
             Assert.Contains("switch Monday: on", page);
             Assert.Contains("<7:00>", page);
 
-            phone.Execute("toggle Saturday");
-            phone.Execute("tap Start time");
-            phone.Execute("type time 8:30 AM");
-            Assert.Contains("<8:30>", phone.Execute("tap OK"));
-
-            phone.Execute("tap ≡");
-            phone.Execute("tap Home");
-            phone.WaitFor("Leave without saving?");
-            Assert.Contains("== Availability ==", phone.Execute("tap CANCEL"));
-
+            // One day on, saved; then the start time alone, saved.
+            phone.Execute("toggle Sunday");
             phone.Execute("tap SAVE");
             phone.WaitFor("Your availability has been updated.");
-            var saved = Server(phone, a => a["availability"]);
-            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, saved["DaysOfWeek"].Select(d => (int)d).ToArray());
-            Assert.EndsWith("T08:30:00", (string)saved["StartTime"]);
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, Server(phone, a => a["availability"]["DaysOfWeek"]).Select(d => (int)d).ToArray());
+            Assert.DoesNotContain("has been updated", phone.Execute("tap GOT IT!"));
+            phone.Execute("tap Start time");
+            phone.Execute("type time 9:00 AM");
+            Assert.Contains("<9:00>", phone.Execute("tap OK"));
+            phone.Execute("tap SAVE");
+            phone.WaitFor("Your availability has been updated.");
+            Assert.EndsWith("T09:00:00", (string)Server(phone, a => a["availability"]["StartTime"]));
+
+            // A change, then back: the app asks first.
+            phone.Execute("tap GOT IT!");
+            phone.Execute("toggle Saturday");
+            phone.Execute("back");
+            phone.WaitFor("Leave without saving?");
+            Assert.Contains("== Availability ==", phone.Execute("tap CANCEL"));
         }
     }
 }

@@ -123,7 +123,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap OPEN SOURCE CREDITS");
             Assert.Contains("- Xamarin.Forms", phone.WaitFor("https://github.com/PrismLibrary/Prism"));
             phone.Execute("tap Close");
-            phone.Execute("tap button");
+            phone.Execute("tap Close");
             Assert.Contains("browser https://www.rendadex.example/terms-of-use", phone.Execute("tap Terms of use"));
             Assert.Contains("browser https://www.rendadex.example/privacy-policy", phone.Execute("tap Privacy policy"));
         }
@@ -177,8 +177,7 @@ namespace LanveDor.Tests.Jobs
             foreach (var (key, page) in new[] { ("Settings", "Settings"), ("MyAvailability", "Availability"), ("Contact", "Contact us"),
                          ("PayStubs", "Pay stubs"), ("Notification", "Notifications") })
             {
-                phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Deliver),
-                    "com.lanvedor." + brand.ToLowerInvariant() + ".shortcut", $"{brand.ToLowerInvariant()}://shortcut/{key}");
+                phone.Execute($"intent com.lanvedor.{brand.ToLowerInvariant()}.shortcut {brand.ToLowerInvariant()}://shortcut/{key}");
                 Lands(phone, page);
             }
         }
@@ -190,12 +189,20 @@ namespace LanveDor.Tests.Jobs
             Home(phone);
             Assert.Equal("10001", (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NamedUser)));
 
-            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Deliver), "com.elnonix.VIEW_RICH_PUSH_MESSAGE", "message:m-1");
+            phone.Execute("intent com.elnonix.VIEW_RICH_PUSH_MESSAGE message:m-1");
             phone.WaitFor("== Notifications ==");
             phone.Execute("back");
 
             phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NewOffer), "J-2003", "New job offer", "Assembly Line Worker at Midwest Motors");
             phone.WaitFor("Assembly Line Worker at Midwest Motors");
+            // In the back, the offer is a notification; tapping it in the shade brings the app back on the message.
+            phone.Execute("home");
+            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NewOffer), "J-2003", "New job offer", "Assembly Line Worker at Midwest Motors");
+            phone.Execute("tap New job offer");
+            phone.WaitFor("Midwest Motors\n(OK)");
+            phone.Execute("tap OK");
+            phone.WaitFor("== Notifications ==");
+            phone.Execute("back");
 
             Menu(phone, "Settings");
             phone.Execute("tap LOG OUT");
@@ -203,15 +210,20 @@ namespace LanveDor.Tests.Jobs
             Assert.Equal("", (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(NamedUser)));
         }
 
-        [Fact]
-        public void ConsentBannerAcceptedIsUploadedAndNotShownAgain()
+        // On a fresh install the banner's Accept all, or its Settings and then the preference center's Reject all, uploads one receipt.
+        [Theory]
+        [InlineData("Accept all", "CONFIRMED")]
+        [InlineData("Settings;Reject all", "OPT_OUT")]
+        public void ConsentBannerAnswerIsUploadedAndNotShownAgain(string taps, string consent)
         {
             using var phone = new PhoneHarness();
-            Assert.Contains("banner.html]", Home(phone));
-            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(BannerCommand), "banner|accept");
+            Home(phone);
+            phone.WaitFor("<Accept all> <Reject all> <Settings>");
+            foreach (var tap in taps.Split(';'))
+                phone.Execute("tap " + tap);
             var receipts = () => (JArray)phone.Store.Data["consentReceipts"];
             for (var i = 0; i < 100 && (receipts()?.Count ?? 0) == 0; i++) System.Threading.Thread.Sleep(100);
-            Assert.Single(receipts());
+            Assert.Contains(consent, receipts().Single()["purposes"].Select(p => (string)p["TransactionType"]));
 
             phone.Restart();
             Assert.DoesNotContain("banner.html", phone.WaitFor("(CLOSE)", Long));
@@ -229,16 +241,17 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void AnalyticsReachTheirStandInsAndTheProfileCallIsAnswered()
+        public void AnalyticsAreWrittenToTheLogAndTheProfileCallIsAnswered()
         {
             using var phone = new PhoneHarness();
             Home(phone);
-            var sent = (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Analytics));
-            Assert.Contains("screen Home", sent);
-            Assert.Contains("track API Call", sent);
-            Assert.Contains("track Navigation Transition", sent);
-            Assert.Contains("identify  10001 {\"Total Logins\":2}", sent); // the profile's count (this sign-in counted by the server) plus one
-            Assert.Contains("firebase ", sent);
+            var log = (string)phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Logcat));
+            Assert.Contains("D/Segment: screen Home userId=10001 {", log);
+            Assert.Contains("D/Segment: track API Call ", log);
+            Assert.Contains("D/Segment: track Navigation Transition ", log);
+            Assert.Contains("D/Segment: identify  userId=10001 {Total Logins=2}", log); // the profile's count (this sign-in counted by the server) plus one
+            Assert.Contains("V/FA: Logging event: name=screen_current_view, params=Bundle[{", log);
+            Assert.Contains("D/AppCenter: SetUserId 10001", log);
         }
 
         [Fact]
@@ -250,7 +263,8 @@ namespace LanveDor.Tests.Jobs
             lock (phone.Store.Lock)
                 User(phone)["CommunicationPreferences"].Single(p => (int)p["Communication"] == 754440001)["Preference"] = true;
 
-            phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(BackgroundAndReturn));
+            phone.Execute("home");
+            phone.Execute("launch");
             phone.WaitFor("switch News and tips by e-mail: on");
         }
 
@@ -258,50 +272,15 @@ namespace LanveDor.Tests.Jobs
 
         static string CurrentPage() => Prism.Common.PageUtilities.GetCurrentPage(LanveDor.App.CurrentApp.MainPage).GetType().Name;
 
-        // The OS hands the app an intent (a tapped shortcut or notification).
-        static string Deliver(string action, string data) =>
-            PhoneScreen.Instance.Launch(() => ActivityThread.Deliver(new Intent(action, Android.Net.Uri.Parse(data))));
-
         static string NamedUser() => ElnoNix.NETStandard.Airship.Instance.NamedUser ?? "";
 
-        // A new job offer arrives while the app is in front (the app's own notification service decides how to show it).
+        // A new job offer arrives (the app's own notification service decides how to show it: in front, in back).
         static string NewOffer(string jobId, string title, string text) => PhoneScreen.Instance.Launch(() =>
             LanveDor.App.CurrentApp.Resolve<ILocalNotificationService>().Schedule(new InboxMessage
             {
                 Title = title, Description = text, Deeplink = "/jobOfferDetails?jobOfferId=" + jobId, SentDate = DateTime.Now,
             }));
 
-        // The banner's web page sends a command to the app, as its buttons do (https://otsdk/<command>).
-        static string BannerCommand(string command) => PhoneScreen.Instance.Launch(() =>
-        {
-            var banner = (Xamarin.Forms.WebView)typeof(SolviTro.SolviTroContentView)
-                .GetField("browser", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .GetValue(Find<SolviTro.SolviTroContentView>(LanveDor.App.CurrentApp.MainPage));
-            banner.SendNavigating("https://otsdk/" + command);
-        });
-
-        static T Find<T>(Xamarin.Forms.Element root) where T : Xamarin.Forms.Element =>
-            root as T ?? root.LogicalChildren.Select(Find<T>).FirstOrDefault(e => e != null);
-
         static string Logcat() { lock (Android.Util.Log.Entries) return string.Join("\n", Android.Util.Log.Entries); }
-
-        static string Analytics()
-        {
-            var segment = LanveDor.App.Analytics.Messages.ToList().Select(m =>
-                $"{m.Type} {m.Name} {m.UserId} {Newtonsoft.Json.JsonConvert.SerializeObject(m.Properties)}");
-            var firebase = Firebase.Analytics.FirebaseAnalytics.Events.ToList().Select(e => "firebase " + e.Name);
-            return string.Join("\n", segment.Concat(firebase));
-        }
-
-        // The user leaves the app (home button) and comes back to it (the launcher brings its task to the front).
-        static string BackgroundAndReturn()
-        {
-            PhoneScreen.Instance.Launch(() => ActivityThread.Foreground.MoveTaskToBack(true));
-            return PhoneScreen.Instance.Launch(() =>
-            {
-                var main = ActivityThread.Activities.Last();
-                ActivityThread.Deliver(new Intent(main, main.GetType()));
-            });
-        }
     }
 }

@@ -53,14 +53,12 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("Please enter your username and password.", phone.Execute("tap SIGN IN"));
             phone.Execute("tap OK");
 
-            phone.Execute("type Password Wrong1!");
-            phone.Execute("tap SIGN IN");
+            phone.Execute("type Password Wrong1!"); // the password's Done key signs in
             var refused = phone.WaitFor("Your username or password is incorrect.");
             Assert.Contains(LoginPage, refused);
             phone.Execute("tap OK");
 
             phone.Execute("type Password Welcome1!");
-            phone.Execute("tap SIGN IN");
             Assert.DoesNotContain(LoginPage, phone.WaitFor(Home, Long));
         }
 
@@ -74,7 +72,7 @@ namespace LanveDor.Tests.Jobs
 
             // The demo assignment ends after a minute; the demo's matched jobs show.
             phone.WaitFor("Customer Service Representative", TimeSpan.FromSeconds(100));
-            phone.Execute("tap VIEWCARDDETAILS");
+            phone.Execute("tap VIEW DETAILS");
             phone.WaitFor("(APPLY)");
             phone.Execute("tap APPLY");
             phone.WaitFor("Your job application has been submitted.");
@@ -107,7 +105,7 @@ namespace LanveDor.Tests.Jobs
 
             phone.Execute("type email jane.doe@mail.example");
             phone.Execute("tap Submit");
-            phone.WaitFor("Check your email for instructions to reset your password.");
+            phone.WaitFor("We sent instructions to reset your password to jane.doe@mail.example");
             var sent = phone.Store.ResetPasswordEmails.Single();
             Assert.Equal("jane.doe@mail.example", (string)sent["Email"]);
             Assert.True((bool)sent["KnownUser"]);

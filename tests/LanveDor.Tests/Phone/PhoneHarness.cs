@@ -83,13 +83,13 @@ namespace LanveDor.Tests.Phone
             return screen;
         }
 
-        /// <summary>Signs in on the login page (a user of the server's data.json) and returns the screen; the caller waits for what follows.</summary>
+        /// <summary>Signs in on the login page (a user of the server's data.json; the password's Done key signs in) and returns the
+        /// screen; the caller waits for what follows.</summary>
         public string SignIn(string user = "jane.doe", string password = "Welcome1!")
         {
             WaitFor("Welcome! Please sign in.");
             Execute("type Username " + user);
-            Execute("type Password " + password);
-            return Execute("tap SIGN IN");
+            return Execute("type Password " + password);
         }
 
         /// <summary>The user quits the app (it goes to the back, then its process ends) and starts it again: same data folder, same server.</summary>

@@ -103,7 +103,7 @@ namespace LanveDor
 
         private void OnUnfocused(object sender, FocusEventArgs e)
         {
-            if (ValidationFunction != null && !string.IsNullOrEmpty(Text))
+            if (ValidationFunction != null)
             {
                 HasError = !ValidationFunction(Text);
             }

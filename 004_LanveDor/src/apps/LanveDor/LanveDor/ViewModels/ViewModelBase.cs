@@ -42,9 +42,9 @@ namespace LanveDor.ViewModels
 
         public bool IsDirty
         {
-            get => isDirty;
-            // a change only makes the page dirty when the view model's own check agrees (e.g. values back to the original)
-            set => SetProperty(ref isDirty, value && CheckIsDirty());
+            // the view model's own comparison with the original values (CheckIsDirty) when it has one, else the value last set
+            get => CheckIsDirty();
+            set => SetProperty(ref isDirty, value);
         }
 
         public string Title
@@ -59,7 +59,7 @@ namespace LanveDor.ViewModels
 
         protected virtual bool CheckIsDirty()
         {
-            return true;
+            return isDirty;
         }
 
         public string GetString(string key, bool allCaps = false)
