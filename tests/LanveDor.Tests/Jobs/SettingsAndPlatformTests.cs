@@ -202,7 +202,6 @@ namespace LanveDor.Tests.Jobs
             phone.WaitFor("Midwest Motors\n(OK)");
             phone.Execute("tap OK");
             phone.WaitFor("== Notifications ==");
-            phone.Execute("back");
 
             Menu(phone, "Settings");
             phone.Execute("tap LOG OUT");
