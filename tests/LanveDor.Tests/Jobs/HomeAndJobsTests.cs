@@ -47,14 +47,9 @@ namespace LanveDor.Tests.Jobs
             return screen;
         }
 
-        static JToken Server(PhoneHarness phone, Func<JObject, JToken> read)
-        {
-            lock (phone.Store.Lock) return read(phone.Store.Account("jane.doe")).DeepClone();
-        }
+        static string JobStatus(PhoneHarness phone, string id) => (string)phone.Account()["jobs"].First(j => (string)j["JobId"] == id)["Status"];
 
-        static string JobStatus(PhoneHarness phone, string id) => (string)Server(phone, a => a["jobs"].First(j => (string)j["JobId"] == id)["Status"]);
-
-        static JToken LastActivity(PhoneHarness phone) => Server(phone, a => a["activity"].Last());
+        static JToken LastActivity(PhoneHarness phone) => phone.Account()["activity"].Last();
 
         [Fact]
         public void HomeShowsTheCardsFromTheServerAndTheMenuLeadsToItsPages()
@@ -156,7 +151,7 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("NEXT ASSIGNMENT", assignment);
             Assert.Contains("First day", assignment);
             Assert.Equal("accepted", JobStatus(phone, "J-2003"));
-            Assert.Equal("A-J-2003", (string)Server(phone, a => a["assignments"].Last()["AssignmentId"]));
+            Assert.Equal("A-J-2003", (string)phone.Account()["assignments"].Last()["AssignmentId"]);
         }
 
         [Fact]
@@ -177,7 +172,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap SUBMIT");
             Assert.Contains("<Event Setup Crew>", WaitGone(phone, "Assembly Line Worker"));
             Assert.Equal("rejected", JobStatus(phone, "J-2003"));
-            Assert.Equal("Pay", (string)Server(phone, a => a["jobs"].First(j => (string)j["JobId"] == "J-2003")["RejectionReason"]));
+            Assert.Equal("Pay", (string)phone.Account()["jobs"].First(j => (string)j["JobId"] == "J-2003")["RejectionReason"]);
         }
 
         [Fact]
@@ -250,12 +245,12 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap UPDATE YOUR NUMBER?");
             phone.Execute("type Phone number 2175559999");
             Assert.Contains("<Is (217) 555-9999 the best number to reach you?>", phone.Execute("tap Update number"));
-            Assert.Equal("(217) 555-9999", (string)Server(phone, a => a["user"]["CellPhoneNumber"]));
+            Assert.Equal("(217) 555-9999", (string)phone.Account()["user"]["CellPhoneNumber"]);
 
             phone.Execute("tap Is (217) 555-9999 the best number to reach you?");
             phone.Execute("tap CONFIRM CALL-OFF");
             Assert.Contains("we let RendaDex know you are not coming", phone.WaitFor("you are not coming"));
-            var report = Server(phone, a => a["assignments"].First(x => (string)x["AssignmentId"] == "A-3001")["Reports"].Single());
+            var report = phone.Account()["assignments"].First(x => (string)x["AssignmentId"] == "A-3001")["Reports"].Single();
             Assert.Equal("NoShow", (string)report["Type"]);
             Assert.Equal(754440000, (int)report["Reason"]);
             // A second call-off the same day: the app refuses it.
@@ -273,7 +268,7 @@ namespace LanveDor.Tests.Jobs
 
             phone.Execute("tap SUBMIT");
             Assert.Contains("We will let RendaDex know you will be 20 minutes late.", phone.WaitFor("20 minutes late"));
-            var report = Server(phone, a => a["assignments"].First(x => (string)x["AssignmentId"] == "A-3001")["Reports"].Single());
+            var report = phone.Account()["assignments"].First(x => (string)x["AssignmentId"] == "A-3001")["Reports"].Single();
             Assert.Equal("Late", (string)report["Type"]);
             Assert.Equal(20, (int)report["Duration"]);
             Assert.Contains("== Job details ==", phone.Execute("tap OK"));

@@ -10,13 +10,8 @@ namespace LanveDor.Tests.Jobs
     {
         static readonly TimeSpan Long = TimeSpan.FromSeconds(40);
 
-        static JObject Jane(PhoneHarness phone)
-        {
-            lock (phone.Store.Lock) return (JObject)phone.Store.Account("jane.doe").DeepClone();
-        }
-
         static JObject Interview(PhoneHarness phone, Func<JToken, bool> which) =>
-            (JObject)Jane(phone)["interviews"].Single(which);
+            (JObject)phone.Account()["interviews"].Single(which);
 
         // Signs jane.doe in and opens her first interview card from the home screen.
         static string OpenInterviewCard(PhoneHarness phone)
@@ -53,7 +48,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap Call me to schedule");
             phone.Execute("tap Request a call");
             phone.WaitFor("== Home ==");
-            Assert.True((bool)Jane(phone)["user"]["IsFlaggedForSASCall"]);
+            Assert.True((bool)phone.Account()["user"]["IsFlaggedForSASCall"]);
 
             TapInterviewSnackbar(phone);
             phone.WaitFor("(Call me to schedule)");
@@ -72,7 +67,7 @@ namespace LanveDor.Tests.Jobs
             for (var end = DateTime.UtcNow + Long; (screen = phone.Screen()).Contains("between 1:30pm") && DateTime.UtcNow < end;) { }
             Assert.DoesNotContain("between 1:30pm and 2:30pm", screen);
             Assert.Contains("PHONE INTERVIEW", screen);
-            var jane = Jane(phone);
+            var jane = phone.Account();
             var booked = jane["interviews"].Single(i => (string)i["Title"] == "Phone interview");
             Assert.Equal(DateTime.Today.AddDays(1).AddHours(13).AddMinutes(30), (DateTime)booked["InterviewDate"]);
             Assert.DoesNotContain(jane["timeSlots"].SelectMany(d => d["TimeSlots"]), s => (string)s["TimeSlotEntityId"] == "S-12");
@@ -101,7 +96,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap Update number");
             screen = phone.WaitFor("Your phone number has been updated");
             Assert.Contains("We will call you at (217) 555-0123.", screen);
-            var jane = Jane(phone);
+            var jane = phone.Account();
             Assert.Equal("2175550123", new string(((string)jane["user"]["CellPhoneNumber"]).Where(char.IsDigit).ToArray()));
             Assert.Equal((string)jane["user"]["CellPhoneNumber"], (string)jane["interviews"][0]["CandidatePhone"]);
         }
@@ -182,7 +177,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap YES, DEACTIVATE");
             phone.WaitFor("Welcome! Please sign in.");
 
-            var jane = Jane(phone);
+            var jane = phone.Account();
             var second = jane["interviews"].Single(i => (string)i["Id"] == "2a9e4d10-5b6c-4d7e-8f90-a1b2c3d4e5f6");
             Assert.Equal("cancelled", (string)second["State"]);
             Assert.Equal("I am no longer looking for work", (string)second["Reports"].Single()["Reason"]);

@@ -39,11 +39,6 @@ namespace LanveDor.Tests.Jobs
             return phone.Screen();
         }
 
-        static JToken Server(PhoneHarness phone, Func<JObject, JToken> read)
-        {
-            lock (phone.Store.Lock) return read(phone.Store.Account("jane.doe")).DeepClone();
-        }
-
         // Runs in the phone: the PIN's 10 minutes are up (the app's expiry timer becomes due now).
         static void PinTimeoutPasses() =>
             ((System.Timers.Timer)typeof(LanveDor.Services.SecureNavigationService)
@@ -146,7 +141,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("type City Shelbyville");
             phone.Execute("tap Save");
             Assert.Contains("Shelbyville IL, 62701", phone.WaitFor("(Edit)"));
-            Assert.Equal("Shelbyville", (string)Server(phone, a => a["user"]["HomeAddress"]["City"]));
+            Assert.Equal("Shelbyville", (string)phone.Account()["user"]["HomeAddress"]["City"]);
 
             // The app lets the e-mail through; the server refuses it and the app marks the field.
             phone.Execute("tap Edit");
@@ -154,7 +149,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap Save");
             var error = phone.WaitFor("[image: Please check your input.]");
             Assert.Contains("[Email: jane.doe@mail]\n[image: Please check your input.]", error);
-            Assert.Equal("jane.doe@mail.example", (string)Server(phone, a => a["user"]["EmailAddress"]));
+            Assert.Equal("jane.doe@mail.example", (string)phone.Account()["user"]["EmailAddress"]);
         }
 
         [Fact]
@@ -171,14 +166,14 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("toggle Sunday");
             phone.Execute("tap SAVE");
             phone.WaitFor("Your availability has been updated.");
-            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, Server(phone, a => a["availability"]["DaysOfWeek"]).Select(d => (int)d).ToArray());
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, phone.Account()["availability"]["DaysOfWeek"].Select(d => (int)d).ToArray());
             Assert.DoesNotContain("has been updated", phone.Execute("tap GOT IT!"));
             phone.Execute("tap Start time");
             phone.Execute("type time 9:00 AM");
             Assert.Contains("<9:00>", phone.Execute("tap OK"));
             phone.Execute("tap SAVE");
             phone.WaitFor("Your availability has been updated.");
-            Assert.EndsWith("T09:00:00", (string)Server(phone, a => a["availability"]["StartTime"]));
+            Assert.EndsWith("T09:00:00", (string)phone.Account()["availability"]["StartTime"]);
 
             // A change, then back: the app asks first.
             phone.Execute("tap GOT IT!");

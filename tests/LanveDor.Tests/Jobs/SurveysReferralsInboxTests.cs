@@ -29,12 +29,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap " + item);
         }
 
-        static JObject User(PhoneHarness phone)
-        {
-            lock (phone.Store.Lock) return (JObject)phone.Store.Account("jane.doe").DeepClone();
-        }
-
-        static JToken Survey(PhoneHarness phone, string id) => User(phone)["surveys"].First(s => (string)s["SurveyId"] == id);
+        static JToken Survey(PhoneHarness phone, string id) => phone.Account()["surveys"].First(s => (string)s["SurveyId"] == id);
 
         [Fact]
         public void Job31_SurveyFromTheDeepLinkPostsTheAnswerAndAnsweredOrExpiredSurveysShowTheAlert()
@@ -92,7 +87,7 @@ namespace LanveDor.Tests.Jobs
             page = phone.WaitFor("Your referral code");
             Assert.Contains("<JANE7K2>", page);
             Assert.Contains("150.00", page);
-            Assert.NotEqual(JTokenType.Null, User(phone)["referral"]["LastTermsAndConditionsAccept"].Type);
+            Assert.NotEqual(JTokenType.Null, phone.Account()["referral"]["LastTermsAndConditionsAccept"].Type);
 
             // Job 32: copy, share and the QR code of the referral link.
             const string link = "https://www.rendadex.example/Account/Create?referralCode=JANE7K2";

@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Loader;
 using Android.App;
 using Microsoft.AspNetCore.Builder;
+using Newtonsoft.Json.Linq;
 using Server;
 using Xamarin.Forms.Platform.Android;
 
@@ -54,6 +55,12 @@ namespace LanveDor.Tests.Phone
         public WebApplication Server { get; }
 
         public Store Store => (Store)Server.Services.GetService(typeof(Store));
+
+        /// <summary>A copy of the server's account of <paramref name="user"/> as it is now.</summary>
+        public JObject Account(string user = "jane.doe")
+        {
+            lock (Store.Lock) return (JObject)Store.Account(user).DeepClone();
+        }
 
         /// <summary>The phone's data folder (LANVEDOR_DATA_DIR).</summary>
         public string DataDir { get; }
