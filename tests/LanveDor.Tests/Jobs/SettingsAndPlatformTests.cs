@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Content;
 using LanveDor.Services;
@@ -220,12 +224,74 @@ namespace LanveDor.Tests.Jobs
             phone.WaitFor("<Accept all> <Reject all> <Settings>");
             foreach (var tap in taps.Split(';'))
                 phone.Execute("tap " + tap);
-            var receipts = () => (JArray)phone.Store.Data["consentReceipts"];
-            for (var i = 0; i < 100 && (receipts()?.Count ?? 0) == 0; i++) System.Threading.Thread.Sleep(100);
-            Assert.Contains(consent, receipts().Single()["purposes"].Select(p => (string)p["TransactionType"]));
+            Assert.Contains(consent, UploadedPurposes(phone).Select(p => (string)p["TransactionType"]));
 
             phone.Restart();
             Assert.DoesNotContain("banner.html", phone.WaitFor("(CLOSE)", Long));
+        }
+
+        // Where scripts run, the consent pages bind the app's data and speak its web view's protocol: the banner's handshake, and the
+        // preference center's categories, of which the user allows one and confirms.
+        [Fact]
+        public void ConsentPagesShowTheDataAndSaveTheChosenCategory()
+        {
+            using var phone = new PhoneHarness();
+            Home(phone);
+            phone.WaitFor("<Accept all> <Reject all> <Settings>");
+            var banner = RunConsentPage(phone, "banner.html");
+            Assert.Equal(new[] { "banner|readyfordata", "banner|didloaddata|half" }, Commands(banner));
+            Assert.Equal("We value your privacy", (string)banner["texts"]["title"]);
+
+            phone.Execute("tap Settings");
+            var preferenceCenter = RunConsentPage(phone, "preference-center.html", "tap('group-C0002')");
+            Assert.Equal("(Strictly necessary Needed for the app to work; cannot be switched off. Always active) (Performance Counts visits "
+                + "and measures how the app performs. [on]) (Targeting Used to show you relevant job ads. [off])", (string)preferenceCenter["texts"]["groups"]);
+            Assert.Equal("preferencecenter|updateconsentvalueforcategory|C0002|true|true", Commands(preferenceCenter).Last());
+            phone.Execute("tap Confirm my choices");
+            var purposes = UploadedPurposes(phone);
+            Assert.Equal("CONFIRMED", (string)purposes.Single(p => (string)p["Id"] == "3f1a6f8e-0002-4c1d-9a1e-000000000002")["TransactionType"]);
+            Assert.Equal("OPT_OUT", (string)purposes.Single(p => (string)p["Id"] == "3f1a6f8e-0004-4c1d-9a1e-000000000004")["TransactionType"]);
+        }
+
+        // The purposes of the one consent receipt the app uploads (waits for it).
+        static JToken UploadedPurposes(PhoneHarness phone)
+        {
+            var receipts = () => (JArray)phone.Store.Data["consentReceipts"];
+            for (var i = 0; i < 100 && (receipts()?.Count ?? 0) == 0; i++) System.Threading.Thread.Sleep(100);
+            return receipts().Single()["purposes"];
+        }
+
+        static string WebViewScript([CallerFilePath] string source = "") => Path.Combine(Path.GetDirectoryName(source), "webview.js");
+
+        static string[] Commands(JObject page) => page["navigations"].Select(n => ((string)n).Replace("https://otsdk/", "")).ToArray();
+
+        // The phone runs no script: node runs the consent page the app wrote into its SOLVITRO folder (webview.js stands in for the
+        // browser), and the page's navigations go to the app's web view and the scripts the app evaluates in it back to the page, until
+        // neither has more; then each tap, the same way. Returns the page's last run: its navigations and its elements' texts.
+        static JObject RunConsentPage(PhoneHarness phone, string page, params string[] taps)
+        {
+            var inPage = new List<string>();
+            var appScripts = ((string[])phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Navigate), new object[] { new string[0] })).Length;
+            var taken = 0;
+            for (var pending = new Queue<string>(taps); ;)
+            {
+                var start = new ProcessStartInfo("node") { RedirectStandardOutput = true, ArgumentList = { WebViewScript(), Path.Combine(phone.DataDir, "SOLVITRO", page) } };
+                inPage.ForEach(start.ArgumentList.Add);
+                var node = Process.Start(start);
+                var run = JObject.Parse(node.StandardOutput.ReadToEnd());
+                node.WaitForExit();
+                var navigations = run["navigations"].Select(n => (string)n).ToArray();
+                if (navigations.Length == taken)
+                {
+                    if (pending.Count == 0) return run;
+                    inPage.Add(pending.Dequeue());
+                    continue;
+                }
+                var evaluated = (string[])phone.RunInPhone(typeof(SettingsAndPlatformTests), nameof(Navigate), new object[] { navigations[taken..] });
+                taken = navigations.Length;
+                inPage.AddRange(evaluated[appScripts..]);
+                appScripts = evaluated.Length;
+            }
         }
 
         [Fact]
@@ -279,6 +345,14 @@ namespace LanveDor.Tests.Jobs
             {
                 Title = title, Description = text, Deeplink = "/jobOfferDetails?jobOfferId=" + jobId, SentDate = DateTime.Now,
             }));
+
+        // The consent view's page goes to each address, as a browser tells its web view; returns every script the app evaluated in it.
+        static string[] Navigate(string[] urls)
+        {
+            var web = Prism.Common.PageUtilities.GetCurrentPage(LanveDor.App.CurrentApp.MainPage).Descendants().OfType<Xamarin.Forms.WebView>().Single();
+            PhoneScreen.Instance.Launch(() => { foreach (var url in urls) if (web.SendNavigating(url)) web.SendNavigated(url); });
+            return web.EvaluatedScripts.ToArray();
+        }
 
         static string Logcat() { lock (Android.Util.Log.Entries) return string.Join("\n", Android.Util.Log.Entries); }
     }

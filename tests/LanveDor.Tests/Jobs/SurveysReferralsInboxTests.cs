@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Android.App;
@@ -75,7 +76,8 @@ namespace LanveDor.Tests.Jobs
             using var phone = new PhoneHarness();
             SignIn(phone);
             Menu(phone, "Refer & Earn");
-            var page = phone.WaitFor("Ends 3/10/2027", Long);
+            var ends = DateTime.Today.AddDays(90); // the Warehouse program's end in the server's data
+            var page = phone.WaitFor("Ends " + ends.ToString("M/d/yyyy", CultureInfo.InvariantCulture), Long);
             Assert.Contains("Enroll to start earning", page);
             Assert.Contains("No end date", page);
             Assert.DoesNotContain("Expired account bonus", page);
@@ -100,7 +102,7 @@ namespace LanveDor.Tests.Jobs
             phone.Execute("tap View all");
             phone.WaitFor("== Available offers ==");
             var details = phone.Execute("tap Warehouse");
-            Assert.Contains("Refer a friend to RendaDex as Warehouse by March 10, 2027. When they work 80 hours, you earn", details);
+            Assert.Contains($"Refer a friend to RendaDex as Warehouse by {ends.ToString("MMMM d, yyyy", CultureInfo.InvariantCulture)}. When they work 80 hours, you earn", details);
             Assert.Contains("<JANE7K2>", details);
             Assert.DoesNotContain("Refer a friend to", phone.Execute("tap Close"));
         }
