@@ -6,11 +6,15 @@ namespace Xamarin.Essentials
 {
     public static class FileSystem
     {
+        // Named once per phone (per load of this assembly), as a process keeps its data folder: a quit phone's timers that still run
+        // in a test process write to their own folder, not to the next phone's.
+        static string dir;
+
         public static string AppDataDirectory
         {
             get
             {
-                var dir = Environment.GetEnvironmentVariable("LANVEDOR_DATA_DIR");
+                dir ??= Environment.GetEnvironmentVariable("LANVEDOR_DATA_DIR");
                 if (string.IsNullOrEmpty(dir))
                     dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".lanvedor");
                 Directory.CreateDirectory(dir);
