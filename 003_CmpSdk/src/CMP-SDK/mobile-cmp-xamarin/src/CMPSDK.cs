@@ -928,7 +928,7 @@ namespace SolviTro
             int value1 = int.Parse(versionTokens[0]);
             int value2 = int.Parse(versionTokens[1]);
 
-            return double.Parse(value1.ToString() + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + value2.ToString());
+            return double.Parse(value1.ToString() + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + value2.ToString("D2"));
 
         }
 
