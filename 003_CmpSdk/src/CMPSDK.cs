@@ -478,7 +478,7 @@ namespace SolviTro
 
                 if (DomainData.ContainsKey("AdvancedAnalyticsCategory") && DomainData["AdvancedAnalyticsCategory"].ToString().Length > 0) {
                     var dsDataElements = new JObject();                    
-                    if (m_sdkParams.ContainsKey("UserAgent")) {
+                    if (m_sdkParams != null && m_sdkParams.ContainsKey("UserAgent")) {
                         var _agent = m_sdkParams["UserAgent"];
                         dsDataElements["UserAgent"] = _agent;
                     }                    
