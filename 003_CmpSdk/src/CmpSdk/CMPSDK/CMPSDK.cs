@@ -246,7 +246,7 @@ namespace SolviTro
              string otBrandingLogoURL = Preferences.Get("SolviTro_brandingLogoURL", "-1");
              if (otBrandingLogoURL != ourLogoURL)
              {
-               string brandingLogoPath = string.Format("{0}/{1}.{2}", m_SolviTro_ImagesDirectory, "bannerBrandingLogo", ourLogoURL.Split('.').Last());
+               string brandingLogoPath = string.Format("{0}/{1}{2}", m_SolviTro_ImagesDirectory, "bannerBrandingLogo", Path.GetExtension(new Uri(ourLogoURL).AbsolutePath));
                  Preferences.Set("brandingLogoPath", brandingLogoPath);
                  sharedWebClient.DownloadFile(new Uri(ourLogoURL), brandingLogoPath);
                  Preferences.Set("SolviTro_brandingLogoURL", ourLogoURL);
