@@ -289,7 +289,7 @@ namespace SolviTro
 
         var ShouldPAllowLI = this.ShouldPAllowLI;
         // sort by "sortOrder"
-        var finalGroups = new JArray(Groups.OrderBy(obj => (int)obj["sortOrder"]));
+        var finalGroups = new JArray(Groups.Where(obj => obj["sortOrder"] != null).OrderBy(obj => (int)obj["sortOrder"]));
         
         var flagShowSdkLevelOptOut = false;
 
