@@ -99,6 +99,7 @@ namespace SolviTro
             }
             else
             {
+                vendorsRejectAll(false);
                 buildTCF2Strings();
 
             }
@@ -303,6 +304,7 @@ namespace SolviTro
             }
             else
             {
+                vendorsRejectAll(false);
                 buildTCF2Strings();
 
             }
@@ -409,7 +411,7 @@ namespace SolviTro
 
         //handling vendor events
 
-        public void vendorsRejectAll()
+        public void vendorsRejectAll(bool rejectLegitimateInterest = true)
         {
             if (!isIabEnabled)
             {
@@ -422,7 +424,7 @@ namespace SolviTro
             foreach (JObject vendor in vendors)
             {
                 string vendorId = vendor["id"].ToString();
-                if (!vendor["isGoogleVendor"].ToObject<bool>() &&
+                if (rejectLegitimateInterest && !vendor["isGoogleVendor"].ToObject<bool>() &&
                     vendor["shouldShowLegitimateInterestToggleForVendor"].ToObject<bool>())
                 {
                     m_vendorLIUserSelections[vendorId] = false;
