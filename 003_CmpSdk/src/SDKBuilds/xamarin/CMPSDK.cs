@@ -32,7 +32,7 @@ namespace SolviTro
                 JArray FirstPartyCookies = _group["FirstPartyCookies"].ToObject<JArray>();
                 foreach (JObject cookie in FirstPartyCookies)
                 {
-                   if (cookie["SdkId"].ToString() == sdkId)
+                   if (cookie["SdkId"].ToString().ToLower() == sdkId)
                     {
                         cookie["unsaved_uiControlState"] = consentValue ? 1 : 0;
                         if (!updateCategoryIDs.Contains(groupId))
