@@ -787,7 +787,7 @@ namespace SolviTro
             }
 
             m_SolviTroRegionIdentifier = newRuleIdentifier;
-            return !movedFromIABToNonIABRegion || !movedFromNonIABToIABRegion;
+            return movedFromIABToNonIABRegion || movedFromNonIABToIABRegion;
         }
 
         public void raiseUIEventWithName(SolviTroEvent.EventNamesEnum eventName)
