@@ -148,12 +148,12 @@ namespace LanveDor
 
 		private static void OnDetailChanged(BindableObject bindable, object oldValue, object newValue)
 		{
-			((ContactTile)bindable).detailLabel.Text = newValue.ToString();
+			((ContactTile)bindable).detailLabel.Text = newValue?.ToString();
 		}
 
 		private static void OnTitleChanged(BindableObject bindable, object oldValue, object newValue)
 		{
-			((ContactTile)bindable).titleLabel.Text = newValue.ToString();
+			((ContactTile)bindable).titleLabel.Text = newValue?.ToString();
 		}
 
 		private static void OnIconChanged(BindableObject bindable, object oldValue, object newValue)
