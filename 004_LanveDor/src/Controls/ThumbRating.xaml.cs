@@ -90,12 +90,14 @@ namespace LanveDor
                 AnimationEndedCommand?.Execute();
 
                 await Task.Delay(CAROUSEL_SAFETY_DELAY);
-
-                isAnimating = false;
             }
             catch (Exception e)
             {
                 Log.Error(e);
+            }
+            finally
+            {
+                isAnimating = false;
             }
         }
 
