@@ -623,6 +623,10 @@ namespace LanveDor
                                         OnApiError(ex);
                                     }
                                 }
+                                else
+                                {
+                                    OnApiError(ex);
+                                }
                             });
                 }
 
@@ -1288,6 +1292,7 @@ namespace LanveDor
             
         async void UpdateNumberClick()
         {
+            PhoneError = false;
             if (NewCellPhoneNumber is null || NewCellPhoneNumber.CleanPhone().Trim().Length != PHONE_LENGTH)
             {
                 PhoneError = true;
@@ -1313,7 +1318,7 @@ namespace LanveDor
                     OnApiError(x.Exception);
                 }
                 IsBusy = false;
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         async void UpdateInterview()
@@ -1331,7 +1336,14 @@ namespace LanveDor
                 OnApiError(ex);
             }
 
-            await UserProvider.Refresh(true);
+            try
+            {
+                await UserProvider.Refresh(true);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex);
+            }
         }
 
         void OnPhoneUpdated()
