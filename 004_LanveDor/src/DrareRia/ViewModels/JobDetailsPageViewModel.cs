@@ -832,7 +832,7 @@ namespace LanveDor
                             MaxMapZoom = MATCHED_JOB_ZOOM_MILES;
                             JobRepository.GetRecommendedJobDetail(jobCardId).Subscribe(job =>
                             {
-                                OnRecommendedJobLoaded(job, jobCard.MatchNumber);
+                                OnRecommendedJobLoaded(job, jobCard?.MatchNumber ?? MatchNumber);
                             }, OnGetApiError);
                             break;
                         case CardType.Assigned:
@@ -2116,16 +2116,34 @@ namespace LanveDor
             IsBusy = true;
             MakeParentLayoutAccessible = true;
 
-            var jobDetails = await JobRepository.GetAssignmentDetails(offerAssignmentId);
+            try
+            {
+                var jobDetails = await JobRepository.GetAssignmentDetails(offerAssignmentId);
 
-            OnAssignedJobLoaded(jobDetails);
+                OnAssignedJobLoaded(jobDetails);
+            }
+            catch (Exception ex)
+            {
+                OnGetApiError(ex);
+            }
         }
 
         private async Task FavouriteClick()
         {
             IsBusy = true;
-            await UserProvider.SetCurrentUserFavouriteJobs(JobId);
-            GetCurrentUserFavouriteJobs();
+            try
+            {
+                await UserProvider.SetCurrentUserFavouriteJobs(JobId);
+                GetCurrentUserFavouriteJobs();
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         private void GetCurrentUserFavouriteJobs()
