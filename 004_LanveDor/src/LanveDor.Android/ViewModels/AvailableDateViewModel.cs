@@ -68,6 +68,11 @@ namespace LanveDor.ViewModels
             get => isSelected;
             set
             {
+                if (isSelected == value)
+                {
+                    return;
+                }
+
                 if (isSelected)
                 {
                     TextColor = originalTextColor;
