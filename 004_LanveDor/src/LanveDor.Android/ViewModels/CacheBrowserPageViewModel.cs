@@ -63,7 +63,7 @@ namespace LanveDor.ViewModels
 
         private void ViewCachedData(string key)
         {
-            cache.Get(key).Subscribe(data => OnDataLoaded(key, data));            
+            cache.Get(key).Subscribe(data => OnDataLoaded(key, data), e => Log.Error(e));
         }
 
         private void OnDataLoaded(string key, byte[] data)
