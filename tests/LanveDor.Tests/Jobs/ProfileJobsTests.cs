@@ -100,6 +100,16 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("tabs: *My activity* | Pay stubs | My info", screen);
             Assert.Equal(10, screen.Split('\n').Count(l => l.StartsWith("- Applied to job")));
             Assert.Contains("- Accepted job offer", screen);
+
+            // Back on the tab after another one: the list loads again from page 1 (with a newer activity), each activity once.
+            lock (phone.Store.Lock)
+                Store.AddActivity(phone.Store.Account("jane.doe"), 754440000, "Applied to job", "Job 11");
+            phone.Execute("tap Pay stubs");
+            phone.Execute("tap My activity");
+            phone.WaitFor("Job 11");
+            screen = phone.WaitFor("Updated availability");
+            Assert.Equal(11, screen.Split('\n').Count(l => l.StartsWith("- Applied to job")));
+            Assert.Single(screen.Split('\n'), l => l.StartsWith("- Accepted job offer"));
         }
 
         [Fact]

@@ -83,6 +83,7 @@ namespace LanveDor.ViewModels
             if (this.IsActive)
             {
                 this.IsBusy = true;
+                this.page = 1;
 
                 this.ActivityRepository.GetActivities(this.page).ObserveOn(SynchronizationContext.Current).Subscribe(this.OnActivitiesLoaded, this.OnApiError);
 
