@@ -23,7 +23,7 @@ namespace LanveDor.Services
             if (currentUser != null && AuthTokenProvider.HasValidAccessToken)
             {
                 var builder = new UriBuilder(currentBrand.SingleSignOnUrl);
-                builder.Query = string.Format(QUERY_STRING, AuthTokenProvider.Token, currentUser.OaeUserId, originalUrl);
+                builder.Query = string.Format(QUERY_STRING, AuthTokenProvider.Token, currentUser.OaeUserId, Uri.EscapeDataString(originalUrl ?? string.Empty));
                 return builder.ToString();
             }
 
