@@ -54,6 +54,7 @@ namespace LanveDor
             else
             {
                 applied.IsVisible = false;
+                apply.Opacity = 1;
                 apply.IsVisible = true;
             }
         }
