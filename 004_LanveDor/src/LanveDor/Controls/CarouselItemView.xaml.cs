@@ -73,6 +73,9 @@ namespace LanveDor
             carouselItemView.AppliedImage.IsVisible = false;
             carouselItemView.OpeningsLabel.IsVisible = false;
             carouselItemView.CrossBrandLogoCanvas.IsVisible = false;
+            carouselItemView.LocationIcon.IsVisible = true;
+            carouselItemView.LocationLabel.IsVisible = true;
+            carouselItemView.HourRateIcon.IsVisible = true;
         }
 
         private static void OnInterviewCardChanged(CarouselItemView carouselItemView, object oldValue, InterviewCardViewModel interviewCard)
