@@ -69,7 +69,7 @@ namespace LanveDor.Extensions
 
                     // Typically the Master Page has a NavigationPage as the Detail.  If this is the case, use that 
                     // because the nav page delegates it's methods to the current page.
-                    if (masterPage.Detail is NavigationPage navPage && navPage.RootPage?.BindingContext is IConfirmNavigationAsync currentViewModelInNavPage)
+                    if (masterPage.Detail is NavigationPage navPage && navPage.CurrentPage?.BindingContext is IConfirmNavigationAsync currentViewModelInNavPage)
                     {
                         canNavigateFromMasterPage = await currentViewModelInNavPage.CanNavigateAsync(parameters);
                     }
@@ -103,7 +103,10 @@ namespace LanveDor.Extensions
 
             if (view != null)
             {
-                formsNavigationService.RemovePage(view);
+                if (formsNavigationService.ModalStack.LastOrDefault() == view)
+                    await formsNavigationService.PopModalAsync();
+                else
+                    formsNavigationService.RemovePage(view);
                 PageUtilities.OnNavigatedFrom(view, new NavigationParameters());
                 PageUtilities.DestroyPage(view);
             }
