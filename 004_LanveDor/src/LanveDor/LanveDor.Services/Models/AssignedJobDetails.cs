@@ -41,7 +41,7 @@ namespace LanveDor.Services.Models
 				return false;
 
 			return base.Equals(obj) && Equals(otherJob.Supervisor, Supervisor) && Equals(otherJob.ReportsTo, ReportsTo) && string.Equals(otherJob.Transit, Transit)
-			       && (otherJob.DaysOfWeek == null ? DaysOfWeek == null : otherJob.DaysOfWeek.SequenceEqual(DaysOfWeek))
+			       && (otherJob.DaysOfWeek == null ? DaysOfWeek == null : DaysOfWeek != null && otherJob.DaysOfWeek.SequenceEqual(DaysOfWeek))
 			       && string.Equals(otherJob.ShiftEnd, ShiftEnd) && otherJob.TotalHours == TotalHours
 			       && string.Equals(otherJob.Parking, Parking) && string.Equals(otherJob.DressCode, DressCode) && string.Equals(otherJob.FoodAndDrink, FoodAndDrink)
 			       && string.Equals(otherJob.SecurityDetails, SecurityDetails) && string.Equals(otherJob.AdditionalInfo, AdditionalInfo) && string.Equals(otherJob.RequiredPpe, RequiredPpe);
