@@ -27,7 +27,7 @@ namespace LanveDor.Services.Models
 			{
 				int hash = ((int)2166136261);
 				hash = (hash * 16777619) ^ (IsAvailable == null ? 0 : IsAvailable.GetHashCode());
-				hash = (hash * 16777619) ^ (DaysOfWeek == null ? 0 : DaysOfWeek.GetHashCode());
+				hash = (hash * 16777619) ^ (DaysOfWeek == null ? 0 : DaysOfWeek.Distinct().Aggregate(0, (acc, day) => acc ^ day.GetHashCode()));
 				hash = (hash * 16777619) ^ (StartTime == null ? 0 : StartTime.GetHashCode());
 				hash = (hash * 16777619) ^ (EndTime == null ? 0 : EndTime.GetHashCode());
 				hash = (hash * 16777619) ^ (Reason == null ? 0 : Reason.GetHashCode());
