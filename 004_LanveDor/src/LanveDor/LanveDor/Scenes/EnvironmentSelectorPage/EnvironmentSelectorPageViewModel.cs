@@ -137,7 +137,7 @@ namespace LanveDor
                 var name = env.GetDescription();
                 if (env == ApiEnvironment.Other)
                     name = "[env]";
-                environments.Add(name,
+                environments.Add(env.GetDescription(),
                     new EnvironmentEndpoints(env.GetDescription(), $"https://{name}oae.{GetBrandURLName()}.example",
                         $"https://{name}mobileapi.staffingplatform.example", $"https://{name}schedulingapi.staffingplatform.example",
                         $"https://{name}referralapi.staffingplatform.example"));
@@ -171,6 +171,7 @@ namespace LanveDor
                 else
                 {
                     DisplaySnackBar("You have entered one or more invalid URL's.", "Ok");
+                    return;
                 }
                 await NavigationService.GoBackAsync();
             }
