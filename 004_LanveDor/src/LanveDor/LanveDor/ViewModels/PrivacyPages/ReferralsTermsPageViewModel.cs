@@ -174,7 +174,7 @@ namespace LanveDor
                     TermsAndConditionHTML = GetFormattedTermsHTML(UserProvider.CurrentUser.PreferredCulture == ResourceHelper.ENGLISH_CULTURE ? termsAndConditions.CurrentTermsAndConditionsEnglish :
                termsAndConditions.CurrentTermsAndConditionsSpanish,
                string.Format(GetString("TermsAndConditionsLastUpdated"), termsAndConditions.LastTermsAndConditionsUpdate.GetAccessibilityFullFormattedDate()));
-                    AcceptedTerms = employeeDetails.AcceptedTerms;
+                    AcceptedTerms = employeeDetails?.AcceptedTerms ?? false;
                     LastTermsAndConditionsAccept = employeeDetails?.LastTermsAndConditionsAccept ?? DateTime.MinValue;
                     IsDone = true;
                 }, OnApiError,
