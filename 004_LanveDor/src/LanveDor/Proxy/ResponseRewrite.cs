@@ -55,7 +55,7 @@ namespace LanveDor.Proxy
 			return JsonConvert.SerializeObject(this,
 				new JsonSerializerSettings
 				{
-					TypeNameHandling = TypeNameHandling.None
+					TypeNameHandling = TypeNameHandling.Auto
 				});
 		}
 
