@@ -17,6 +17,7 @@ namespace LanveDor.Proxy
 			switch (typeName)
 			{
 				case "LanveDor.Proxy.RewriteResponseStatusRule":
+				case "LanveDor.Proxy.RewriteResponseBodyRule":
 					break;
 				default:
 					return null;
