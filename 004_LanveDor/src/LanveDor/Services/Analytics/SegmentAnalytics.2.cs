@@ -301,7 +301,7 @@ namespace LanveDor.Services.Analytics
             }
         }
 
-        public void SegmentAnalyticsIncrementProperty(string user_ID, string trait_prop)
+        public async void SegmentAnalyticsIncrementProperty(string user_ID, string trait_prop)
         {
             if (!string.IsNullOrEmpty(user_ID) && !string.IsNullOrEmpty(trait_prop))
             {
@@ -317,7 +317,7 @@ namespace LanveDor.Services.Analytics
                     client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", auth);
                     string requestUri = segmentProvider.SegmentAnalyticsData_URI + segmentValue;
 
-                    HttpResponseMessage _httpResponseMessage = client.GetAsync(requestUri).Result;
+                    HttpResponseMessage _httpResponseMessage = await client.GetAsync(requestUri);
 
                     if (_httpResponseMessage.IsSuccessStatusCode)
                     {
