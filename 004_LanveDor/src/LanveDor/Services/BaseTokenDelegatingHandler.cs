@@ -46,7 +46,11 @@ namespace LanveDor.Services
             }
             catch (BrokenCircuitException<HttpResponseMessage> exception)
             {
-                return exception.Result;
+                return new HttpResponseMessage(exception.Result.StatusCode)
+                {
+                    ReasonPhrase = exception.Result.ReasonPhrase,
+                    RequestMessage = request
+                };
             }
             catch (BrokenCircuitException)
             {
