@@ -68,7 +68,7 @@ namespace LanveDor.Services
             if (currentSnackbar != null && currentSnackbar.Builder != null && !currentSnackbar.Builder.IsGlobal)
             {
                 snackbars.Remove(currentSnackbar.Builder);
-                Content.Children.Remove(currentSnackbar);
+                (currentSnackbar.Parent as Layout<View>)?.Children.Remove(currentSnackbar);
                 currentSnackbar = null;
                 currentSnackbarBuilder = null;
             }
@@ -174,7 +174,7 @@ namespace LanveDor.Services
 
                 if (snackbar.Builder.Equals(currentSnackbar?.Builder))
                 {
-                    Content.Children.Remove(currentSnackbar);
+                    (currentSnackbar.Parent as Layout<View>)?.Children.Remove(currentSnackbar);
                     currentSnackbarBuilder = null;
                     currentSnackbar = null;
                 }
@@ -189,6 +189,7 @@ namespace LanveDor.Services
         {
             if (currentSnackbar != null)
             {
+                currentSnackbar.Dismissed -= OnCurrentSnackbarDismissed;
                 currentSnackbar.Dismissed += OnCurrentSnackbarDismissed;
                 currentSnackbar.IsVisibleAnimated = false;
                 return true;
