@@ -1059,6 +1059,7 @@ namespace SolviTro
             locations.Add("purpose-details.html");
             locations.Add("sdk-list.html");
             locations.Add("vendors.html");
+            locations.Add("vendor-details.html");
             locations.Add("ot-utility.js");
 
 
@@ -1185,6 +1186,7 @@ namespace SolviTro
 
 
                     /* Update html pages to use the new data */
+                    prepFiles();
                     string storageLocation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SOLVITRO");
                     /* banner.html */
                     string htmlFilePath = Path.Combine(storageLocation, "banner.html");
