@@ -390,15 +390,15 @@ namespace LanveDor.ViewModels
                 originalUser.HomeAddress.Street1 != HomeAddressLine1 ||
                 originalUser.HomeAddress.Street2 != HomeAddressLine2 ||
                 originalUser.HomeAddress.City != HomeCity ||
-                originalUser.HomeAddress.State != HomeState ||
+                States.All.Where(k => k.Key == originalUser.HomeAddress.State).FirstOrDefault().Value != HomeState ||
                 originalUser.HomeAddress.Zip != HomeZip ||
                 originalUser.MailingAddress.Street1 != MailingAddressLine1 ||
                 originalUser.MailingAddress.Street2 != MailingAddressLine2 ||
                 originalUser.MailingAddress.City != MailingCity ||
-                originalUser.MailingAddress.State != MailingState ||
+                States.All.Where(k => k.Key == originalUser.MailingAddress.State).FirstOrDefault().Value != MailingState ||
                 originalUser.MailingAddress.Zip != MailingZip ||
                 originalUser.EmergencyContactName != EmergencyContactName ||
-                originalUser.EmergencyContactPhoneNumber != EmergencyContactPhoneNumber;
+                !PhonesEqual(originalUser.EmergencyContactPhoneNumber, EmergencyContactPhoneNumber);
             IsDirty = isDirty;
             SaveButtonCommand.ChangeCanExecute();
         }
@@ -465,7 +465,7 @@ namespace LanveDor.ViewModels
 
         public void RefreshOnResume()
         {
-            if (IsDirty && !IsSameUserProfile(UserProvider.CurrentUser, originalUser))
+            if (!IsDirty && !IsSameUserProfile(UserProvider.CurrentUser, originalUser))
             {
                 IsBusy = true;
                 LoadProfile(UserProvider.CurrentUser);
