@@ -260,9 +260,8 @@ namespace LanveDor
 
         private async void UpdateNumberClick()
         {
-            if (this.NewCellPhoneNumber == null ||
-                Regex.Replace(this.NewCellPhoneNumber, @"[^\d]", string.Empty).Length != PHONE_LENGTH)
-                this.PhoneError = true;
+            this.PhoneError = this.NewCellPhoneNumber == null ||
+                Regex.Replace(this.NewCellPhoneNumber, @"[^\d]", string.Empty).Length != PHONE_LENGTH;
 
             if (this.PhoneError)
                 return;
@@ -279,7 +278,7 @@ namespace LanveDor
                         this.OnPhoneUpdated();
                     else
                         this.OnApiError(x.Exception);
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
 
             await this.UserProvider.Refresh(true);
         }
