@@ -83,7 +83,7 @@ namespace LanveDor.Views
                     {
                         customHeaderLabel.Margin = new Thickness(80.0, customHeaderLabel.Margin.Top, customHeaderLabel.Margin.Right, customHeaderLabel.Margin.Bottom);
                     }
-                    else
+                    else if (customHeaderLabel.Margin.Left > -20)
                     {
                         customHeaderLabel.Margin = new Thickness(customHeaderLabel.Margin.Left - 20, customHeaderLabel.Margin.Top, customHeaderLabel.Margin.Right + 20, customHeaderLabel.Margin.Bottom);
                     }
