@@ -72,6 +72,8 @@ namespace LanveDor.Common
 
         public static string GetLocalizedDayOfWeek(DayOfWeek dayOfWeek, bool allCaps = false)
         {
+            UpdateCurrentCulture();
+
             var result = cultureInfo.DateTimeFormat.GetDayName(dayOfWeek);
 
             if (!allCaps)
