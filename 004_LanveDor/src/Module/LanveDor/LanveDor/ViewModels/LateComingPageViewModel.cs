@@ -344,6 +344,7 @@ namespace LanveDor.ViewModels
 
         async void UpdateNumberClick()
         {
+            PhoneError = false;
             if (NewCellPhoneNumber == null || NewCellPhoneNumber.CleanPhone().Trim().Length != PHONE_LENGTH)
             {
                 PhoneError = true;
@@ -369,7 +370,7 @@ namespace LanveDor.ViewModels
                     {
                         OnApiError(x.Exception);
                     }
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
 
             await task;
 
