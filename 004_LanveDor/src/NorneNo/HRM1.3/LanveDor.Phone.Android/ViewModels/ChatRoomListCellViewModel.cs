@@ -92,6 +92,11 @@ namespace LanveDor.ViewModels
             }
             set
             {
+                if (value == isSelected)
+                {
+                    return;
+                }
+
                 if (isSelected)
                {
                     TextColor = originalTextColor;
