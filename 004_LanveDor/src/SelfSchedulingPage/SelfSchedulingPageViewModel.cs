@@ -538,7 +538,10 @@ namespace LanveDor
 
                 IsDateChanged = true;
                 OnDayClick(selectedDate ?? AvailableDates.FirstOrDefault());
-                OnInterviewTypeClick(GetDefaultInterview());
+                if (CurrentDate != null)
+                {
+                    OnInterviewTypeClick(GetDefaultInterview());
+                }
 
                 if (continueAction != null)
                 {
@@ -563,7 +566,6 @@ namespace LanveDor
                 IsDateChanged = true;
                 CurrentDate.WeekMonthDay = CurrentDate?.Date?.Date.ToLocalizedString("dddd, MMMM dd");
                 CurrentDate.IsSelected = false;
-                OnInterviewTypeClick(GetDefaultInterview());
             }
 
             if (SelectedTimeSlot != null)
@@ -576,6 +578,11 @@ namespace LanveDor
             date.WeekMonthDay = date?.Date?.Date.ToLocalizedString("dddd, MMMM dd") + " " + GetString("Selected");
             CurrentDate = date;
             CenteredIndex = AvailableDates.IndexOf(date);
+
+            if (IsDateChanged)
+            {
+                OnInterviewTypeClick(GetDefaultInterview());
+            }
         }
 
         private void OnTimeSlotClick(AvailableTimeSlotViewModel timeSlot)
