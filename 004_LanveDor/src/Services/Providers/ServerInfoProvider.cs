@@ -24,7 +24,7 @@ namespace LanveDor.Services.Providers
                 if (!serverTimeOffset.HasValue) return;
 
                 // if there is a server offset, use that as the time adjustment instead
-                serverOffset = DateTime.UtcNow - serverTimeOffset.Value.UtcDateTime;
+                serverOffset = serverTimeOffset.Value.UtcDateTime - DateTime.UtcNow;
             }
         }
     }
