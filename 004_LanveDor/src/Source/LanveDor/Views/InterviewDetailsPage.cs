@@ -105,7 +105,7 @@ namespace LanveDor
                     originalReportLatePopupY = runningLatePopup.TranslationY;
                     runningLatePopup.SafeTranslateTo (0, -picker.PickerHeight, 350);
                 }
-                else if (originalReportLatePopupY != 0)
+                else
                 {
                     runningLatePopup.SafeTranslateTo (0, originalReportLatePopupY, 350);
                 }
