@@ -150,6 +150,7 @@ namespace LanveDor
             catch (Exception e)
             {
                 this.OnApiError(e);
+                return false;
             }
             finally
             {
