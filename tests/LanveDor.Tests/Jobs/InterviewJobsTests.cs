@@ -169,6 +169,10 @@ namespace LanveDor.Tests.Jobs
             phone.WaitFor("(Cancel interview)");
             phone.Execute("tap Cancel interview");
             phone.WaitFor("I am no longer looking for work");
+            // Continue before a reason is chosen does nothing.
+            var reasons = phone.Execute("tap CONTINUE");
+            Assert.DoesNotContain("crash:", reasons);
+            Assert.Contains("I am no longer looking for work", reasons);
             phone.Execute("tap I am no longer looking for work");
             phone.Execute("tap CONTINUE");
             phone.WaitFor("(CONFIRM)");

@@ -62,6 +62,8 @@ namespace LanveDor
 
         private async void Continue()
         {
+            if (this.selectedReason == null)
+                return;
             var userId = Convert.ToString(this.UserProvider.CurrentUser.OaeUserId);
             this.SegmentAnalytics.INTERVIEW_CANCELLED_REASON(userId, this.selectedReason.CancellationReasonEnglish);
             await NavigationService.SafeNavigateAsync("InterviewCancellationDisclaimerPage", new NavigationParameters() { { "interview", this.interview }, { "InterviewCancellationReason", selectedReason } });
