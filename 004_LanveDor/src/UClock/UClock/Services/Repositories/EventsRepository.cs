@@ -59,7 +59,7 @@ namespace LanveDor.Services.Repositories
                 return $"{prefix}{appEvent}";
             }
 
-            return string.Empty;
+            return $"{appEvent}";
         }
     }
 }
