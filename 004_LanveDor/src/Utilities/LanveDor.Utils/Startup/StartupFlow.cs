@@ -102,7 +102,7 @@ namespace LanveDor
                     var userRefreshFlow = userHadCache ? userProvider.RefreshWithCache() : userProvider.Refresh(false);
                     var configRefreshFlow = configHadCache ? configProvider.RefreshWithCache() : configProvider.Refresh();
 
-                    await userRefreshFlow.Zip(configRefreshFlow, PopulateStartupData).GetAwaiter();
+                    await (await userRefreshFlow.Zip(configRefreshFlow, PopulateStartupData).GetAwaiter());
                 }
                 else
                 {
