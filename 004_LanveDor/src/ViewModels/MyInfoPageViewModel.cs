@@ -468,11 +468,13 @@ namespace LanveDor.ViewModels
             newInfo.LastName = LastName;
             newInfo.CellPhoneNumber = PrimaryPhone;
             newInfo.EmailAddress = Email;
+            newInfo.HomeAddress ??= new Address();
             newInfo.HomeAddress.Street1 = HomeAddressLine1;
             newInfo.HomeAddress.Street2 = HomeAddressLine2;
             newInfo.HomeAddress.City = HomeCity;
             newInfo.HomeAddress.State = States.All.FirstOrDefault(k => k.Value == HomeState).Key;
             newInfo.HomeAddress.Zip = HomeZip;
+            newInfo.MailingAddress ??= new Address();
             newInfo.MailingAddress.Street1 = MailingAddressLine1;
             newInfo.MailingAddress.Street2 = MailingAddressLine2;
             newInfo.MailingAddress.City = MailingCity;
@@ -556,16 +558,16 @@ namespace LanveDor.ViewModels
                 originalUser.LastName != LastName ||
                 !PhonesEqual(originalUser.CellPhoneNumber, PrimaryPhone) ||
                 originalUser.EmailAddress != Email ||
-                originalUser.HomeAddress.Street1 != HomeAddressLine1 ||
-                originalUser.HomeAddress.Street2 != HomeAddressLine2 ||
-                originalUser.HomeAddress.City != HomeCity ||
+                originalUser.HomeAddress?.Street1 != HomeAddressLine1 ||
+                originalUser.HomeAddress?.Street2 != HomeAddressLine2 ||
+                originalUser.HomeAddress?.City != HomeCity ||
                 States.All.FirstOrDefault(k => k.Key == originalUser.HomeAddress?.State).Value != HomeState ||
-                originalUser.HomeAddress.Zip != HomeZip ||
-                originalUser.MailingAddress.Street1 != MailingAddressLine1 ||
-                originalUser.MailingAddress.Street2 != MailingAddressLine2 ||
-                originalUser.MailingAddress.City != MailingCity ||
+                originalUser.HomeAddress?.Zip != HomeZip ||
+                originalUser.MailingAddress?.Street1 != MailingAddressLine1 ||
+                originalUser.MailingAddress?.Street2 != MailingAddressLine2 ||
+                originalUser.MailingAddress?.City != MailingCity ||
                 States.All.FirstOrDefault(k => k.Key == originalUser.MailingAddress?.State).Value != MailingState ||
-                originalUser.MailingAddress.Zip != MailingZip ||
+                originalUser.MailingAddress?.Zip != MailingZip ||
                 originalUser.EmergencyContactName != EmergencyContactName ||
                 originalUser.EmergencyContactPhoneNumber != EmergencyContactPhoneNumber;
 
