@@ -211,7 +211,7 @@ namespace LanveDor
         static void OnIconChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var tile = (JobDetailTile)bindable;
-            tile.iconImage.Source = (FileImageSource)newValue;
+            tile.iconImage.Source = (ImageSource)newValue;
         }
 
         static void OnButtonCommandChanged(BindableObject bindable, object oldValue, object newValue)
@@ -235,9 +235,9 @@ namespace LanveDor
         private static void HideViewsFromAccessibilityValueChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var tile = (JobDetailTile)bindable;
-            AutomationProperties.SetIsInAccessibleTree(tile.titleLabel, (bool)newValue);
-            AutomationProperties.SetIsInAccessibleTree(tile.detailLabel, (bool)newValue);
-            AutomationProperties.SetIsInAccessibleTree(tile.button, (bool)newValue);
+            AutomationProperties.SetIsInAccessibleTree(tile.titleLabel, !(bool)newValue);
+            AutomationProperties.SetIsInAccessibleTree(tile.detailLabel, !(bool)newValue);
+            AutomationProperties.SetIsInAccessibleTree(tile.button, !(bool)newValue);
         }
 
         static void OnTappedCommandChanged(BindableObject bindable, object oldValue, object newValue)
