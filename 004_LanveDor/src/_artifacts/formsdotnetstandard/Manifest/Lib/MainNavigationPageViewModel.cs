@@ -160,7 +160,7 @@ namespace LanveDor
             try
             {
                 ToggleSelectedItem(page);
-                NavigationService.SafeNavigateAsync(page);                           
+                await NavigationService.SafeNavigateAsync(page);
             }
             catch (Exception error)
             {
