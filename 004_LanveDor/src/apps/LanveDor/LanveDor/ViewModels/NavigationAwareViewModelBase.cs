@@ -357,7 +357,6 @@ namespace LanveDor.ViewModels
             
             if (IsDirty)
             {
-                IsDirty = false;
                 return false;
             }
             
