@@ -17,6 +17,11 @@ namespace LanveDor.Controls
 
 			BorderWidth = 1d;
 
+			ApplyStyle();
+		}
+
+		void ApplyStyle()
+		{
 			switch (ButtonStyle)
             {
 				case AppleSignInButtonStyle.Black:
@@ -37,7 +42,13 @@ namespace LanveDor.Controls
             }
 		}
 
-		public AppleSignInButtonStyle ButtonStyle { get; set; }
+		AppleSignInButtonStyle buttonStyle;
+
+		public AppleSignInButtonStyle ButtonStyle
+		{
+			get { return buttonStyle; }
+			set { buttonStyle = value; ApplyStyle(); }
+		}
 
 		void AppleSignInButton_Clicked(object sender, EventArgs e)
 		{
