@@ -69,6 +69,8 @@ namespace LanveDor
         {
             if (!string.IsNullOrEmpty(code))
             {
+                if (qrCodeView != null) Children.Remove(qrCodeView);
+                if (label != null) Children.Remove(label);
                 qrCodeView = new ZXingBarcodeImageView();
                 AbsoluteLayout.SetLayoutBounds(qrCodeView,
                     new Rectangle(
