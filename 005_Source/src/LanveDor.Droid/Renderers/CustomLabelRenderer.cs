@@ -173,7 +173,7 @@ namespace LanveDor.Droid.Renderers
                     Element.VerticalTextAlignment != Xamarin.Forms.TextAlignment.Start ||
                     layoutedLineCount != Control.LineCount)
                 {
-                    Control.Text = Control.Text;
+                    Control.TextFormatted = Control.TextFormatted;
                 }
             }
         }
