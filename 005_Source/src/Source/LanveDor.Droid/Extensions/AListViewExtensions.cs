@@ -9,7 +9,7 @@ namespace LanveDor.Droid.Extensions
             // ReSharper disable once PossibleNullReferenceException
             return listView != null
                 && listView.LastVisiblePosition == listView.Adapter.Count - 1
-                && listView.GetChildAt(listView.ChildCount - 1).Bottom <= listView.Height;
+                && listView.ChildCount > 0 && listView.GetChildAt(listView.ChildCount - 1).Bottom <= listView.Height;
         }
     }
 }
