@@ -16,7 +16,7 @@ namespace LanveDor.Droid.Rendadex
 {
     [Activity(Label = "RendaDex",
         MainLauncher = false,
-        Exported = false,
+        Exported = true,
         LaunchMode = LaunchMode.SingleTop,
         ScreenOrientation = ScreenOrientation.Portrait)]
 
