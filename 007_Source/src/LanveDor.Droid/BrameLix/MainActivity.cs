@@ -10,7 +10,7 @@ namespace LanveDor.Droid.BrameLix
 {
     [Activity(Label = "BrameLix",
               MainLauncher = false,
-              Exported = false,
+              Exported = true,
               LaunchMode = LaunchMode.SingleTask,
               ScreenOrientation = ScreenOrientation.Portrait
               )]
