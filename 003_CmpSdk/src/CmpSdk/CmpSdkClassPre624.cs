@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace SolviTro
@@ -28,7 +27,7 @@ namespace SolviTro
             string brandingLogoPath = Preferences.Get("brandingLogoPath_PC", "");
             if (Preferences.Get("SolviTro_brandingLogoURL_PC", "-1") != ourLogoURL || !System.IO.File.Exists(brandingLogoPath))
             {
-                brandingLogoPath = string.Format("{0}/{1}.{2}", m_SolviTro_ImagesDirectory, "preferenceCenterBrandingLogo", ourLogoURL.Split('.').Last());
+                brandingLogoPath = string.Format("{0}/{1}{2}", m_SolviTro_ImagesDirectory, "preferenceCenterBrandingLogo", System.IO.Path.GetExtension(new Uri(ourLogoURL).AbsolutePath));
                 Preferences.Set("brandingLogoPath_PC", brandingLogoPath);
                 sharedWebClient.DownloadFile(new Uri(ourLogoURL), brandingLogoPath);
                 Preferences.Set("SolviTro_brandingLogoURL_PC", ourLogoURL);
