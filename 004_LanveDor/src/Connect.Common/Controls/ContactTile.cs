@@ -158,7 +158,7 @@ namespace LanveDor
 
 		private static void OnIconChanged(BindableObject bindable, object oldValue, object newValue)
 		{
-			((ContactTile)bindable).iconImage.Source = (FileImageSource)newValue;
+			((ContactTile)bindable).iconImage.Source = (ImageSource)newValue;
 		}
 
 		private void OnInternalTapped()
