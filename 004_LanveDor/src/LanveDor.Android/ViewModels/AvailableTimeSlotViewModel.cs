@@ -89,6 +89,11 @@ namespace LanveDor.ViewModels
             get => isSelected;
             set
             {
+                if (isSelected == value)
+                {
+                    return;
+                }
+
                 if (value)
                 {
                     originalTextColor = TextColor;
