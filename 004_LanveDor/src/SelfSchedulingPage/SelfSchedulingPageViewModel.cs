@@ -282,6 +282,7 @@ namespace LanveDor
         #region Private Views Functions
         private async void UpdateNumberClick()
         {
+            PhoneError = false;
             if (NewCellPhoneNumber?.CleanPhone().Trim().Length != PHONE_LENGTH)
             {
                 PhoneError = true;
@@ -307,7 +308,7 @@ namespace LanveDor
                 {
                     OnApiError(x.Exception);
                 }
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private async Task AddressClick()
