@@ -670,7 +670,7 @@ namespace LanveDor.ViewModels
             // This is to refresh all Assignments
             await LoadPastAssignments();
 
-            if (IsDirty && !IsSameUserProfile(UserProvider.CurrentUser, originalUser))
+            if (!IsDirty && !IsSameUserProfile(UserProvider.CurrentUser, originalUser))
             {
                 IsBusy = true;
                 LoadProfile(UserProvider.CurrentUser);
