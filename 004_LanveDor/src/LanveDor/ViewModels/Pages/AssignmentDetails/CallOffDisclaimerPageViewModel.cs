@@ -280,7 +280,14 @@ namespace LanveDor
                         this.OnApiError(x.Exception);
                 }, TaskScheduler.FromCurrentSynchronizationContext());
 
-            await this.UserProvider.Refresh(true);
+            try
+            {
+                await this.UserProvider.Refresh(true);
+            }
+            catch (Exception e)
+            {
+                Log.Error(e);
+            }
         }
 
         private void OnPhoneUpdated()

@@ -374,7 +374,14 @@ namespace LanveDor.ViewModels
 
             await task;
 
-            await UserProvider.Refresh(true);
+            try
+            {
+                await UserProvider.Refresh(true);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex);
+            }
         }
 
         private void OnPhoneUpdated()
