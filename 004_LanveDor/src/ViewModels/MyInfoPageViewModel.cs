@@ -569,7 +569,7 @@ namespace LanveDor.ViewModels
                 States.All.FirstOrDefault(k => k.Key == originalUser.MailingAddress?.State).Value != MailingState ||
                 originalUser.MailingAddress?.Zip != MailingZip ||
                 originalUser.EmergencyContactName != EmergencyContactName ||
-                originalUser.EmergencyContactPhoneNumber != EmergencyContactPhoneNumber;
+                !PhonesEqual(originalUser.EmergencyContactPhoneNumber, EmergencyContactPhoneNumber);
 
             SaveButtonCommand.ChangeCanExecute();
         }

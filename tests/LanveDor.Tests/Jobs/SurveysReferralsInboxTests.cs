@@ -62,8 +62,7 @@ namespace LanveDor.Tests.Jobs
             phone.WaitFor("My activity");
             phone.Execute("tap My info");
             phone.WaitFor("Pending survey");
-            phone.Execute("tap Corner Market");
-            if (phone.Screen().Contains("(DISCARD)")) phone.Execute("tap DISCARD");
+            Assert.DoesNotContain("(DISCARD)", phone.Execute("tap Corner Market"));   // nothing was edited: no unsaved-changes prompt
             phone.WaitFor("Would you work at Corner Market again?");
             phone.Execute("tap REPLY");
             Assert.Contains("The survey for Cashier has expired.", phone.WaitFor("Survey expired"));
