@@ -1,24 +1,13 @@
-using System.Runtime.Serialization;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
-
-namespace LanveDor.Services
+namespace LanveDor.Services.Models
 {
-    public enum InterviewReportResult
-    {
-        Success,
-        NotFound,
-        BadRequest,
-        Unauthorized
-    }
+	public class InterviewReport
+	{
+		public InterviewReportType Type { get; set; }
 
-    [JsonConverter(typeof(StringEnumConverter))]
-    public enum InterviewReportType
-    {
-        [EnumMember(Value = "late")]
-        RunningLate,
-        [EnumMember(Value = "notcoming")]
-        NotComing,
-        CheckIn
-    }
+		public string Reason { get; set; }
+
+		public int Duration { get; set; }
+
+		public bool ReSchedule { get; set; }
+	}
 }

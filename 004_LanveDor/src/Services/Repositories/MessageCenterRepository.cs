@@ -1,22 +1,98 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
-using Akavache;
-using LanveDor.Extensions;
 using LanveDor.Services.Models;
-using SolviTro;
 
 namespace LanveDor.Services.Repositories
 {
-    public interface IMessageCenterRepository
+    public class MessageCenterRepository : IMessageCenterRepository
     {
-        bool HasUnreadMessages { get; }
-        Task<bool> RequestLoadMessages();
-        Task<IEnumerable<InboxMessage>> GetAllMessages();
-        int UnreadCount { get; }
-        Task<InboxMessage> ReadMessage(string id);
-        Task PersistLocally(InboxMessage message);
-        Task<InboxMessage> GetMessage(string messageId);
-        Task DeleteMessage(string id);
-        Task<InboxMessage> GetMessageBySurveyId(string surveyId);
+        public MessageCenterRepository(IMessageCenterService[] messageCenterServices)
+        {
+            Services = messageCenterServices;
+        }
+
+        private IMessageCenterService[] Services { get; }
+
+        public bool HasUnreadMessages => Services.Any(service => service.HasUnreadMessages());
+
+        public int UnreadCount => Services.Sum(service => service.UnreadCount);
+
+        public async Task<bool> RequestLoadMessages()
+        {
+            foreach (var service in Services)
+            {
+                await service.RequestLoadMessages();
+            }
+
+            return true;
+        }
+
+        public async Task<IEnumerable<InboxMessage>> GetAllMessages()
+        {
+            var messages = new List<InboxMessage>();
+            foreach (var service in Services)
+            {
+                await service.RequestLoadMessages();
+                messages.AddRange(service.GetAllMessages());
+            }
+
+            return messages.Distinct().OrderByDescending(message => message.SentDate);
+        }
+
+        public async Task PersistLocally(InboxMessage message)
+        {
+            foreach (var service in Services)
+            {
+                if (service is ILocalMessageCenterService localService)
+                {
+                    await localService.Persist(message);
+                }
+            }
+        }
+
+        public async Task<InboxMessage> ReadMessage(string id)
+        {
+            foreach (var service in Services)
+            {
+                var message = await service.ReadMessage(id);
+
+                if (message != null)
+                {
+                    return message;
+                }
+            }
+
+            return null;
+        }
+
+        public async Task<InboxMessage> GetMessage(string messageId)
+        {
+            foreach (var service in Services)
+            {
+                var message = await service.GetMessage(messageId);
+
+                if (message != null)
+                {
+                    return message;
+                }
+            }
+
+            return null;
+        }
+
+        public async Task DeleteMessage(string id)
+        {
+            foreach (var service in Services)
+            {
+                await service.DeleteMessage(id);
+            }
+        }
+
+        public async Task<InboxMessage> GetMessageBySurveyId(string surveyId)
+        {
+            var messages = await GetAllMessages();
+            return messages.FirstOrDefault(message => message.SurveyId == surveyId);
+        }
     }
 }
