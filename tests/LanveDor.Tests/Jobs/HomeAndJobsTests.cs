@@ -6,7 +6,7 @@ using Server;
 
 namespace LanveDor.Tests.Jobs
 {
-    /// <summary>Issue 10: the home screen and the job jobs (8–20), on the phone against the server stand-in (jane.doe of data.json:
+    /// <summary>The home screen and the job jobs, on the phone against the server stand-in (jane.doe of data.json:
     /// an active assignment A-3001 "Packer", an offer J-2003 "Assembly Line Worker", a PWO J-2004 "Event Setup Crew", an interview).</summary>
     public class HomeAndJobsTests
     {

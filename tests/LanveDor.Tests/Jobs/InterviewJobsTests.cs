@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 
 namespace LanveDor.Tests.Jobs
 {
-    /// <summary>Issue 11: the interview jobs (21–25) on the phone, against the server stand-in's scheduling API.</summary>
+    /// <summary>The interview jobs on the phone, against the server stand-in's scheduling API.</summary>
     public class InterviewJobsTests
     {
         static readonly TimeSpan Long = TimeSpan.FromSeconds(40);
@@ -37,7 +37,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job21_SelfScheduleAnInterviewOrAskForACall()
+        public void SelfScheduleAnInterviewOrAskForACall()
         {
             using var phone = new PhoneHarness();
             phone.SignIn();
@@ -76,7 +76,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job22_InterviewDetailsAndPhoneNumberUpdate()
+        public void InterviewDetailsAndPhoneNumberUpdate()
         {
             using var phone = new PhoneHarness();
             lock (phone.Store.Lock) phone.Store.Account("jane.doe")["interviews"][0]["InterviewMethod"] = 1;   // a phone interview
@@ -102,7 +102,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job23_CheckInAtTheInterview()
+        public void CheckInAtTheInterview()
         {
             using var phone = new PhoneHarness();
             OpenInterviewCard(phone);
@@ -114,7 +114,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job24_RunningLateUnder16MinutesReportsAndLaterAsksToCancel()
+        public void RunningLateUnder16MinutesReportsAndLaterAsksToCancel()
         {
             using var phone = new PhoneHarness();
             OpenInterviewCard(phone);
@@ -143,7 +143,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job25_CancelAndRescheduleOrCancelWithAReasonAndDeactivate()
+        public void CancelAndRescheduleOrCancelWithAReasonAndDeactivate()
         {
             using var phone = new PhoneHarness();
             lock (phone.Store.Lock)

@@ -7,7 +7,7 @@ using Server;
 
 namespace LanveDor.Tests.Jobs
 {
-    /// <summary>Issue 12: the profile jobs (26–30) and the PIN that guards them (38), on the phone against the server stand-in
+    /// <summary>The profile jobs and the PIN that guards them, on the phone against the server stand-in
     /// (jane.doe of data.json: two pay stubs, two activities, two past assignments, availability Monday to Friday 7 AM – 5 PM).</summary>
     public class ProfileJobsTests
     {

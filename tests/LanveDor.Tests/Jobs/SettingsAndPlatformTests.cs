@@ -14,7 +14,7 @@ using Xamarin.Forms.Platform.Android;
 
 namespace LanveDor.Tests.Jobs
 {
-    /// <summary>Issue 14: settings and support (jobs 37–44) and the platform jobs (deep links, shortcuts, push, consent banner,
+    /// <summary>Settings and support and the platform jobs (deep links, shortcuts, push, consent banner,
     /// background fetch, analytics, resume), on the phone against the server stand-in.</summary>
     public class SettingsAndPlatformTests
     {

@@ -6,7 +6,7 @@ using Newtonsoft.Json.Linq;
 
 namespace LanveDor.Tests.Jobs
 {
-    /// <summary>Issue 9: start, sign in, demo mode, password reset, account, status gate, log out (jobs 1–7 and 44 of jobs.md).</summary>
+    /// <summary>Start, sign in, demo mode, password reset, account, status gate, log out and the login page's accessibility statement.</summary>
     public class SignInJobsTests
     {
         const string LoginPage = "Welcome! Please sign in.";
@@ -23,7 +23,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job1_FirstStartShowsLoginAndARestartRestoresTheSessionWithRefreshedTokens()
+        public void FirstStartShowsLoginAndARestartRestoresTheSessionWithRefreshedTokens()
         {
             using var phone = new PhoneHarness();
             Assert.Contains(LoginPage, phone.WaitFor(LoginPage));
@@ -45,7 +45,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job2_SignInRefusesAnEmptyFieldAndAWrongPasswordThenReachesHome()
+        public void SignInRefusesAnEmptyFieldAndAWrongPasswordThenReachesHome()
         {
             using var phone = new PhoneHarness();
             phone.WaitFor(LoginPage);
@@ -63,7 +63,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job3_DemoModeShowsDemoDataTurnsAnApplicationIntoAnOfferAndIsLeftFromSettings()
+        public void DemoModeShowsDemoDataTurnsAnApplicationIntoAnOfferAndIsLeftFromSettings()
         {
             using var phone = new PhoneHarness();
             phone.SignIn("appdemo", "appdemo");
@@ -90,7 +90,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job4_ForgotPasswordSendsTheEmailToTheResetService()
+        public void ForgotPasswordSendsTheEmailToTheResetService()
         {
             using var phone = new PhoneHarness();
             phone.WaitFor(LoginPage);
@@ -114,7 +114,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job5_DontHaveAnAccountOpensTheBrandsApplyPage()
+        public void DontHaveAnAccountOpensTheBrandsApplyPage()
         {
             using var phone = new PhoneHarness();
             phone.WaitFor(LoginPage);
@@ -123,7 +123,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job6_UserNotAllowedIsSentToTheApplicationStatusPageAndLogsOutFromIt()
+        public void UserNotAllowedIsSentToTheApplicationStatusPageAndLogsOutFromIt()
         {
             using var phone = new PhoneHarness();
             phone.SignIn("sam.lee", "Welcome2!");
@@ -136,7 +136,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job7_LogOutFromSettingsAndForcedLogOutWhenTheSessionHasExpired()
+        public void LogOutFromSettingsAndForcedLogOutWhenTheSessionHasExpired()
         {
             using var phone = new PhoneHarness();
             phone.SignIn();
@@ -161,7 +161,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job44_AccessibilityStatementFromTheLoginPageOffersTheEmail()
+        public void AccessibilityStatementFromTheLoginPageOffersTheEmail()
         {
             using var phone = new PhoneHarness();
             phone.WaitFor(LoginPage);

@@ -11,7 +11,7 @@ using Xamarin.Forms.Platform.Android;
 
 namespace LanveDor.Tests.Jobs
 {
-    /// <summary>Issue 13: surveys, refer and earn, the notifications inbox, resources (jobs 31–36 of jobs.md).</summary>
+    /// <summary>Surveys, refer and earn, the notifications inbox, resources.</summary>
     public class SurveysReferralsInboxTests
     {
         const string Home = "tabs: Pay stubs | *Home* | Assignment";
@@ -33,7 +33,7 @@ namespace LanveDor.Tests.Jobs
         static JToken Survey(PhoneHarness phone, string id) => phone.Account()["surveys"].First(s => (string)s["SurveyId"] == id);
 
         [Fact]
-        public void Job31_SurveyFromTheDeepLinkPostsTheAnswerAndAnsweredOrExpiredSurveysShowTheAlert()
+        public void SurveyFromTheDeepLinkPostsTheAnswerAndAnsweredOrExpiredSurveysShowTheAlert()
         {
             using var phone = new PhoneHarness();
             SignIn(phone);
@@ -70,7 +70,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job32To34_ReferralDetailsTermsProgramsShareCopyAndQRCode()
+        public void ReferralDetailsTermsProgramsShareCopyAndQRCode()
         {
             using var phone = new PhoneHarness();
             SignIn(phone);
@@ -81,7 +81,7 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("No end date", page);
             Assert.DoesNotContain("Expired account bonus", page);
 
-            // Job 33: the terms come from the server; accepting records it and returns with the code.
+            // The terms come from the server; accepting records it and returns with the code.
             phone.Execute("tap Get started");
             Assert.Contains("You earn the bonus when your friend works the program's minimum hours", phone.WaitFor("(I ACCEPT)"));
             phone.Execute("tap I ACCEPT");
@@ -90,14 +90,14 @@ namespace LanveDor.Tests.Jobs
             Assert.Contains("150.00", page);
             Assert.NotEqual(JTokenType.Null, phone.Account()["referral"]["LastTermsAndConditionsAccept"].Type);
 
-            // Job 32: copy, share and the QR code of the referral link.
+            // Copy, share and the QR code of the referral link.
             const string link = "https://www.rendadex.example/Account/Create?referralCode=JANE7K2";
             Assert.Contains($"copy \"{link}\"", phone.Execute("tap JANE7K2"));
             Assert.Contains($"share [text/plain]: subject=, text=Join me at RendaDex! Sign up at {link}", phone.Execute("tap SHARE"));
             Assert.Contains("Your QR code", phone.Execute("tap ic_qr_share"));
             phone.Execute("tap Close");
 
-            // Job 34: all programs and a program's details modal.
+            // All programs and a program's details modal.
             phone.Execute("tap View all");
             phone.WaitFor("== Available offers ==");
             var details = phone.Execute("tap Warehouse");
@@ -107,7 +107,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job35_InboxListsTheLocalMessagesOfDemoModeAndOpensTheirDeepLink()
+        public void InboxListsTheLocalMessagesOfDemoModeAndOpensTheirDeepLink()
         {
             using var phone = new PhoneHarness();
             phone.SignIn("appdemo", "appdemo");
@@ -122,7 +122,7 @@ namespace LanveDor.Tests.Jobs
         }
 
         [Fact]
-        public void Job36_ResourcesOpenTheirActionsAndTheHandbookIsDownloaded()
+        public void ResourcesOpenTheirActionsAndTheHandbookIsDownloaded()
         {
             using var phone = new PhoneHarness();
             SignIn(phone);

@@ -1,6 +1,6 @@
 namespace LanveDor.Tests.Phone
 {
-    /// <summary>Issue 7: each brand app starts on the phone (App.OnStart, the start-up flow) and shows the login page.</summary>
+    /// <summary>Each brand app starts on the phone (App.OnStart, the start-up flow) and shows the login page.</summary>
     public class StartTests
     {
         [Theory]
