@@ -358,7 +358,7 @@ namespace LanveDor.ViewModels
             var user = UserProvider.CurrentUser.DeepCloneJson();
             user.CellPhoneNumber = NewCellPhoneNumber;
 
-            var task = UserProvider.UpdateUser(user)
+            await UserProvider.UpdateUser(user)
                 .ContinueWith(x =>
                 {
                     IsBusy = false;
@@ -371,8 +371,6 @@ namespace LanveDor.ViewModels
                         OnApiError(x.Exception);
                     }
                 }, TaskScheduler.FromCurrentSynchronizationContext());
-
-            await task;
 
             try
             {
