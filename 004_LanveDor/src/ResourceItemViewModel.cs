@@ -76,9 +76,9 @@ namespace LanveDor
             ISecureStorageUrlProvider urlProvider = App.CurrentApp.Resolve<ISecureStorageUrlProvider>();
             httpClient.DefaultRequestHeaders.Add("x-api-key", urlProvider.SecureStorageHeaderKey);
 
-            byte[] contents = await httpClient.GetByteArrayAsync($"{urlProvider.SecureStorageUrl}{urlProvider.FileID}");
             try
             {
+                byte[] contents = await httpClient.GetByteArrayAsync($"{urlProvider.SecureStorageUrl}{urlProvider.FileID}");
                 File.WriteAllBytes(filePath, contents);
 
                 return filePath;

@@ -142,6 +142,12 @@ namespace LanveDor.Tests.Jobs
             var path = file.Substring(5, file.Length - 5 - " (application/pdf)".Length);
             Assert.StartsWith(phone.DataDir, path);
             Assert.Contains("Be on time for every shift.", File.ReadAllText(path));
+
+            // A handbook the storage service can't serve opens nothing, and the app goes on.
+            lock (phone.Store.Lock) ((JObject)phone.Store.Data["storageFiles"]).RemoveAll();
+            var failed = phone.Execute("tap Read handbook");
+            Assert.DoesNotContain("crash:", failed);
+            Assert.DoesNotContain("(application/pdf)", failed);
         }
 
         // The app sends itself a notification (as demo mode's ApplicationStateManager does): the local inbox gets the message.
